@@ -264,12 +264,13 @@ namespace _800R_Application
         private void btnEleSave_Click(object sender, EventArgs e)
         {
              // Speed, acceleration and deceleration must be whole numbers from 1 to the axis
-             // maximum. The step must be above 0 and below maximum + 1. If any one fails, nothing
-             // is sent.
+             // maximum. The step must be above 0 and below maximum + 1, and the offset within its
+             // limits. If any one fails, nothing is sent.
              if((int.Parse(btn_Elevelocity.Text) <=0 || int.Parse(btn_Elevelocity.Text) >= _800R.Limits.ele_Maxi_Velo + 1) || 
                 (int.Parse(btnEleDece.Text) <= 0 || int.Parse(btnEleDece.Text) >= _800R.Limits.ele_Maxi_Dece + 1) || 
                 (int.Parse(btn_EleAcce.Text) <= 0 || int.Parse(btn_EleAcce.Text) >= _800R.Limits.ele_Maxi_Acce + 1 )||
-                (float.Parse(btnEleStep.Text) <= 0 || float.Parse(btnEleStep.Text) >= _800R.Limits.ele_Maxi_Step + 1) )
+                (float.Parse(btnEleStep.Text) <= 0 || float.Parse(btnEleStep.Text) >= _800R.Limits.ele_Maxi_Step + 1) ||
+                (float.Parse(txt_elevation_offset.Text) < _800R.Limits.ele_Maxi_NEGoffset || float.Parse(txt_elevation_offset.Text) > _800R.Limits.ele_Maxi_POSoffset) )
                 {
                              
                // Each failing field gets its own warning, so several boxes can appear in a row.
@@ -446,7 +447,8 @@ namespace _800R_Application
              if ((int.Parse(btnAziVelo.Text) <=0 || int.Parse(btnAziVelo.Text) >= _800R.Limits.azi_Maxi_Velo + 1) || 
                 (int.Parse(btnAziDece.Text) <= 0 || int.Parse(btnAziDece.Text) >= _800R.Limits.azi_Maxi_Dece + 1) || 
                 (int.Parse(btnAziAcce.Text) <= 0 || int.Parse(btnAziAcce.Text) >= _800R.Limits.azi_Maxi_Acce + 1) ||
-                (float.Parse(btnAziStepSize.Text) <= 0 || float.Parse(btnAziStepSize.Text) >= _800R.Limits.azi_Maxi_Step + 1))
+                (float.Parse(btnAziStepSize.Text) <= 0 || float.Parse(btnAziStepSize.Text) >= _800R.Limits.azi_Maxi_Step + 1) ||
+                (float.Parse(txt_azimuth_offset.Text) < _800R.Limits.azi_Maxi_NEGoffset || float.Parse(txt_azimuth_offset.Text) > _800R.Limits.azi_Maxi_POSoffset))
             
             
                 {                   

@@ -32,7 +32,7 @@ namespace _800R_Application.TCP_IP
             }
             catch(Exception err)
             {
-                if (err.Message.Contains("Only one usage of each socket address"))
+                if (err.Message.Contains("Only one usage of each socket address") || err.Message.Contains("Address already in use"))
                 {
                     return "Change port number";
                 }
@@ -80,6 +80,12 @@ namespace _800R_Application.TCP_IP
             try
             {
                 int received = socket.EndReceive(AR);
+                if (received == 0)
+                {
+                    // The client has closed its side: answering would read 0 bytes again at once.
+                    socket.Close();
+                    return;
+                }
                 byte[] dataBuf = new byte[received];
                 Array.Copy(buffer, dataBuf, received);
 

@@ -55,8 +55,8 @@ namespace _800R_Application._800R
         //turn table offset values update object where this values are called
         public static float ele_Maxi_POSoffset
         {
-            // Offsets are in whole degrees, and the limit applies to the sum checked in the OFFS
-            // commands.
+            // Offsets are in whole degrees, and the limit applies to the offset itself, which
+            // replaces the last one.
             get { return 180; }
         }
 

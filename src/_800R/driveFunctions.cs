@@ -37,12 +37,12 @@ namespace _800R_Application._800R
             string[] commandtokens = new string[5];
             char[] separator = new char[] { ' ', ':'};
             //parsed version of the request
-            ximc.controller_name_t controller_name;
+            ximc.controller_name_t controller_name = new ximc.controller_name_t();
             string HexEncodedString;
             int n;
            
-            ximc.move_settings_t move_settings_azimuth;
-            ximc.move_settings_t move_settings_elevation;
+            ximc.move_settings_t move_settings_azimuth = new ximc.move_settings_t();
+            ximc.move_settings_t move_settings_elevation = new ximc.move_settings_t();
 
             ximc.move_settings_t move_Settings_holder1 = new ximc.move_settings_t();
             ximc.move_settings_t move_Settings_holder2 = new ximc.move_settings_t();
@@ -59,7 +59,7 @@ namespace _800R_Application._800R
             ximc.edges_settings_t bordersSettings_azimuth;
             ximc.edges_settings_t bordersSettings_elevation;
             //holds the setting for a move command
-            ximc.move_settings_t move_Settings_holder;
+            ximc.move_settings_t move_Settings_holder = new ximc.move_settings_t();
 
             try
             {
@@ -165,7 +165,7 @@ namespace _800R_Application._800R
 
                 if (data == "*IDN?")
                 {
-                    if (api.get_controller_name(Limits.elevation_device_id, out controller_name) != ximc.Result.ok)
+                    if (api.get_controller_name(Limits.elevation_device_id, ref controller_name) != ximc.Result.ok)
                     {
                        throw new Exception ("Error-Unable to retreive Controller name");
                     }
@@ -209,7 +209,7 @@ namespace _800R_Application._800R
                     {
                         
 
-                        if (api.get_status(Limits.azimuth_device_id, out my_status) != ximc.Result.ok)
+                        if (api.get_status(Limits.azimuth_device_id, ref my_status) != ximc.Result.ok)
                         {
                             throw new Exception("Unable to update azimuth status");
                         }
@@ -235,7 +235,7 @@ namespace _800R_Application._800R
 
                         // gets the elevation position
 
-                        if (api.get_status(Limits.elevation_device_id, out my_status) != ximc.Result.ok)
+                        if (api.get_status(Limits.elevation_device_id, ref my_status) != ximc.Result.ok)
                         {
                             throw new Exception("unable to update elevation status");
                         }
@@ -264,7 +264,7 @@ namespace _800R_Application._800R
                 {
                     if (commandtokens[1] == "ERR?")
                     {
-                        if (api.get_status(Limits.azimuth_device_id, out my_status) != ximc.Result.ok)
+                        if (api.get_status(Limits.azimuth_device_id, ref my_status) != ximc.Result.ok)
                         {
                             throw new Exception("Unable to update azimuth status");
                         }
@@ -295,7 +295,7 @@ namespace _800R_Application._800R
                             azimuth_result = "0";
                         }
 
-                        if (api.get_status(Limits.elevation_device_id, out my_status) != ximc.Result.ok)
+                        if (api.get_status(Limits.elevation_device_id, ref my_status) != ximc.Result.ok)
                         {
                             throw new Exception("Unable to update elevation status");
                         }
@@ -379,7 +379,7 @@ namespace _800R_Application._800R
                         if (commandtokens[2] == "BUSY?")
                         {
 
-                            if (api.get_status(Limits.azimuth_device_id, out my_status) != ximc.Result.ok)
+                            if (api.get_status(Limits.azimuth_device_id, ref my_status) != ximc.Result.ok)
                             {
                                 throw new Exception("Q Azimuth status update ");
                             }
@@ -400,7 +400,7 @@ namespace _800R_Application._800R
                         else if (commandtokens[2] == "POS?")
                         {
 
-                            if (api.get_status(Limits.azimuth_device_id, out my_status) != ximc.Result.ok)
+                            if (api.get_status(Limits.azimuth_device_id, ref my_status) != ximc.Result.ok)
                             {
                                 throw new Exception("Q Azimuth: status update ");
                             }
@@ -419,7 +419,7 @@ namespace _800R_Application._800R
                         if (commandtokens[2] == "BUSY?")
                         {
 
-                            if (api.get_status(Limits.elevation_device_id, out my_status) != ximc.Result.ok)
+                            if (api.get_status(Limits.elevation_device_id, ref my_status) != ximc.Result.ok)
                             {
                                 throw new Exception("Q Elevation status update ");
                             }
@@ -439,7 +439,7 @@ namespace _800R_Application._800R
                         else if (commandtokens[2] == "POS?")
                         {
 
-                            if (api.get_status(Limits.elevation_device_id, out my_status) != ximc.Result.ok)
+                            if (api.get_status(Limits.elevation_device_id, ref my_status) != ximc.Result.ok)
                             {
                                 throw new Exception("Q Elevation:status update ");
                             }
@@ -476,7 +476,7 @@ namespace _800R_Application._800R
 
                         else if (commandtokens[2] == "SPE?")
                         {
-                            if (api.get_move_settings(Limits.azimuth_device_id, out move_settings_azimuth) != ximc.Result.ok)
+                            if (api.get_move_settings(Limits.azimuth_device_id, ref move_settings_azimuth) != ximc.Result.ok)
                             {
                                 throw new Exception ("Q unable to set azimuth move setting");
                             }
@@ -493,7 +493,7 @@ namespace _800R_Application._800R
 
                         else if (commandtokens[2] == "ACC?")
                         {
-                            if (api.get_move_settings(Limits.azimuth_device_id, out move_settings_azimuth) != ximc.Result.ok)
+                            if (api.get_move_settings(Limits.azimuth_device_id, ref move_settings_azimuth) != ximc.Result.ok)
                             {
                                 throw new Exception("Q unable to get azimuth move setting ");
                             }
@@ -568,7 +568,7 @@ namespace _800R_Application._800R
 
                             move_settings_azimuth = new ximc.move_settings_t();
                             //gets the settings for the azimuth
-                            if (api.get_move_settings(Limits.azimuth_device_id, out move_Settings_holder) != ximc.Result.ok)
+                            if (api.get_move_settings(Limits.azimuth_device_id, ref move_Settings_holder) != ximc.Result.ok)
                             {
                                 throw new Exception( " unable to get azimuth move setting for device ");
                             }
@@ -602,7 +602,7 @@ namespace _800R_Application._800R
                                 throw new Exception("azimuth movement");
                             }
 
-                            if (api.get_status(Limits.azimuth_device_id, out my_status) != ximc.Result.ok)
+                            if (api.get_status(Limits.azimuth_device_id, ref my_status) != ximc.Result.ok)
                             {
                                 throw new Exception(" azimuth unable to stop ");
                             }
@@ -679,10 +679,9 @@ namespace _800R_Application._800R
                         else if (commandtokens[2] == "OFFS")
                         {
 
-                            // The check uses the sum of the new offset and the last offset,
-                            // although the offset is applied as a replacement below. This branch
-                            // returns "0" without setting an error flag.
-                            if ((offset_holder+Limits.azimuth_last_offset)<Limits.azi_Maxi_NEGoffset || (offset_holder + Limits.azimuth_last_offset) > Limits.azi_Maxi_POSoffset)
+                            // The new offset replaces the last one, so it is checked alone. This
+                            // branch returns "0" without setting an error flag.
+                            if (offset_holder < Limits.azi_Maxi_NEGoffset || offset_holder > Limits.azi_Maxi_POSoffset)
                             {
                                 return "0";
                             }
@@ -699,7 +698,7 @@ namespace _800R_Application._800R
                             calibra.A =1;
 
                             //gets the current position settings for the azimuth axis
-                            if (api.get_position_calb(Limits.azimuth_device_id, out getpos_azimuth, ref calibra) != ximc.Result.ok)
+                            if (api.get_position_calb(Limits.azimuth_device_id, ref getpos_azimuth, ref calibra) != ximc.Result.ok)
                             {
                                 throw new Exception( "Unable to get positional settings setting ");
                             }
@@ -770,7 +769,7 @@ namespace _800R_Application._800R
 
                         else if (commandtokens[2] == "SPE?")
                         {
-                            if (api.get_move_settings(Limits.elevation_device_id, out move_settings_elevation) != ximc.Result.ok)
+                            if (api.get_move_settings(Limits.elevation_device_id, ref move_settings_elevation) != ximc.Result.ok)
                             {
                                 throw new Exception("Q unable to set elevation move setting ");
                             }
@@ -784,7 +783,7 @@ namespace _800R_Application._800R
 
                         else if (commandtokens[2] == "ACC?")
                         {
-                            if (api.get_move_settings(Limits.elevation_device_id, out move_settings_elevation) != ximc.Result.ok)
+                            if (api.get_move_settings(Limits.elevation_device_id, ref move_settings_elevation) != ximc.Result.ok)
                             {
                                 throw new Exception("Q unable to get elevation move setting ");
                             }
@@ -857,7 +856,7 @@ namespace _800R_Application._800R
 
                             //GETS THE CURRENT SETTINGS FOR THE ELEVATION AXIS
 
-                            if (api.get_move_settings(Limits.elevation_device_id, out move_Settings_holder) != ximc.Result.ok)
+                            if (api.get_move_settings(Limits.elevation_device_id, ref move_Settings_holder) != ximc.Result.ok)
                             {
                                 throw new Exception( " unable to get elevation move setting for device ");
                             }
@@ -881,7 +880,7 @@ namespace _800R_Application._800R
                             //move elevation to -90
 
 
-                            ximc.Result move_status = api.get_status(Limits.elevation_device_id, out my_status);
+                            ximc.Result move_status = api.get_status(Limits.elevation_device_id, ref my_status);
                             elevation_Tries = elevation_Tries + my_status.CurPosition/2000;
 
                             if (move_status != ximc.Result.ok)
@@ -956,7 +955,7 @@ namespace _800R_Application._800R
 
                         else if (commandtokens[2] == "OFFS")
                         {
-                            if ((offset_holder + Limits.elevation_last_offset) < Limits.ele_Maxi_NEGoffset || (offset_holder + Limits.elevation_last_offset) > Limits.ele_Maxi_POSoffset)
+                            if (offset_holder < Limits.ele_Maxi_NEGoffset || offset_holder > Limits.ele_Maxi_POSoffset)
                             {
                                 return "0";
                             }
@@ -972,7 +971,7 @@ namespace _800R_Application._800R
                             calibra.A = 1;
 
                             //gets the current position settings for the elevation axis
-                            if (api.get_position_calb(Limits.elevation_device_id, out getpos_elevation, ref calibra) != ximc.Result.ok)
+                            if (api.get_position_calb(Limits.elevation_device_id, ref getpos_elevation, ref calibra) != ximc.Result.ok)
                             {
                                 throw new Exception( "Unable to get positional settings setting ");
                             }

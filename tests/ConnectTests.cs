@@ -1,0 +1,37 @@
+using _800R_Application._800R;
+using ximc;
+using Xunit;
+
+public class ConnectTests
+{
+    static string NameOf(int id)
+    {
+        controller_name_t name = new controller_name_t();
+        Assert.Equal(Result.ok, API.get_controller_name(id, ref name));
+        return name.ControllerName;
+    }
+
+    [Theory]
+    [InlineData("Axis 1", "Axis 2", "Axis 1", "Axis 2")]
+    [InlineData("Axis 2", "Axis 1", "Axis 1", "Axis 2")]
+    [InlineData("P3DR-EL-123456", "P3DR-AZ-123456", "P3DR-EL-123456", "P3DR-AZ-123456")]
+    [InlineData("P3DR-AZ-123456", "P3DR-EL-123456", "P3DR-EL-123456", "P3DR-AZ-123456")]
+    public void Pairs_elevation_and_azimuth_by_name(string first, string second, string elevation, string azimuth)
+    {
+        Rig.Name(first, second);
+        Assert.Equal("done", Connect.establish());
+        Assert.Equal(elevation, NameOf(Limits.elevation_device_id));
+        Assert.Equal(azimuth, NameOf(Limits.azimuth_device_id));
+    }
+
+    [Theory]
+    [InlineData("", "Controller not connected")]
+    [InlineData("Axis 1", "Only one motor")]
+    [InlineData("P3DR-EL-123456|P3DR-AZ-654321", "Invalid device Name/Serial No.")]
+    [InlineData("Axis 1|Axis 3", "Invalid device Name/Serial No.")]
+    public void Refuses_what_does_not_pair(string names, string told)
+    {
+        Rig.Name(names == "" ? new string[0] : names.Split('|'));
+        Assert.Contains(told, Connect.establish());
+    }
+}

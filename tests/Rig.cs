@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using _800R_Application;
+using _800R_Application._800R;
+using _800R_Application.TCP_IP;
+using ximc;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// What the tests share: a working directory of their own for Errorlog.txt and the stand-in's
+/// controllers file, the window as the program builds it, its message boxes answered, and the
+/// TCP server on port 200.
+/// </summary>
+static class Rig
+{
+    public static readonly string Devices = Path.Combine(Path.GetTempPath(), "positioner-tests", "controllers.xml");
+
+    static Rig()
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(Devices));
+        Environment.CurrentDirectory = Path.GetDirectoryName(Devices);
+        Environment.SetEnvironmentVariable("XIMC_DEVICES", Devices);
+    }
+
+    /// <summary>
+    /// Two new controllers in the stand-in's file, named "Axis 1" and "Axis 2", and the offsets a
+    /// previous test left cleared.
+    /// </summary>
+    public static void Fresh()
+    {
+        File.Delete(Devices);
+        API.enumerate_devices(API.ENUMERATE_PROBE, "");
+        Limits.azimuth_last_offset = 0;
+        Limits.elevation_last_offset = 0;
+    }
+
+    /// <summary>
+    /// Replaces the controllers in the file with new ones of these names.
+    /// </summary>
+    public static void Name(params string[] names)
+    {
+        Fresh();
+        XDocument file = XDocument.Load(Devices);
+        XElement template = file.Root.Elements().First();
+        file.Root.ReplaceNodes(names.Select(name =>
+        {
+            XElement c = new XElement(template);
+            c.Element("Name").Value = name;
+            return c;
+        }));
+        file.Save(Devices);
+    }
+
+    public static void Connected()
+    {
+        Fresh();
+        Assert.Equal("done", Connect.establish());
+    }
+
+    public static string Log()
+    {
+        return File.Exists(Limits.file_path) ? File.ReadAllText(Limits.file_path) : "";
+    }
+
+    public static status_t Status(int id)
+    {
+        status_t status = new status_t();
+        Assert.Equal(Result.ok, API.get_status(id, ref status));
+        return status;
+    }
+
+    public static void MoveTo(int id, int steps)
+    {
+        API.command_move(id, steps, 0);
+        API.command_wait_for_stop(id, 100);
+    }
+
+    public static string Send(string command)
+    {
+        if (!TcpipListener.serverStatus)
+        {
+            Assert.Equal("done", TcpipListener.StartServer(Limits.port_number));
+        }
+        using (TcpClient client = new TcpClient("127.0.0.1", Limits.port_number))
+        {
+            NetworkStream stream = client.GetStream();
+            byte[] data = Encoding.ASCII.GetBytes(command);
+            stream.Write(data, 0, data.Length);
+            StringBuilder reply = new StringBuilder();
+            for (int b = stream.ReadByte(); b > 0; b = stream.ReadByte())
+            {
+                reply.Append((char)b);
+            }
+            return reply.ToString();
+        }
+    }
+
+    /// <summary>
+    /// Runs an action as a user would meet it: every message box it opens is recorded and
+    /// answered with the button that choose names for its text (the first button where it gives
+    /// null).
+    /// </summary>
+    public static List<string> Answering(Action action, Func<string, string> choose = null)
+    {
+        List<string> shown = new List<string>();
+        using (Timer timer = new Timer())
+        {
+            timer.Interval = 50;
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                    shown.Add(text);
+                    string button = choose == null ? null : choose(text);
+                    box.Controls.OfType<Button>().First(b => button == null || b.Text == button).PerformClick();
+                }
+            };
+            timer.Start();
+            action();
+        }
+        return shown;
+    }
+
+    /// <summary>
+    /// The window as Program.Main builds it, shown.
+    /// </summary>
+    public static Home Window()
+    {
+        Home home = new Home();
+        home.Show();
+        Pump(50);
+        return home;
+    }
+
+    public static void Close(Home home)
+    {
+        ((Timer)typeof(Home).GetField("timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(home)).Dispose();
+        home.Dispose();
+    }
+
+    public static T Find<T>(Form form, string name) where T : Control
+    {
+        return (T)form.Controls.Find(name, true).Single();
+    }
+
+    public static void Click(Form form, string name)
+    {
+        Find<Button>(form, name).PerformClick();
+    }
+
+    public static void Type(Form form, string name, string text)
+    {
+        Find<Control>(form, name).Text = text;
+    }
+
+    public static void Pump(int milliseconds)
+    {
+        DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+        while (DateTime.Now < end)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(10);
+        }
+    }
+}
