@@ -142,6 +142,17 @@ static class Rig
         return home;
     }
 
+    /// <summary>
+    /// The window on two new controllers, with no warning at its start.
+    /// </summary>
+    public static Home Opened()
+    {
+        Fresh();
+        Home home = null;
+        Assert.Empty(Answering(() => home = Window()));
+        return home;
+    }
+
     public static void Close(Home home)
     {
         ((Timer)typeof(Home).GetField("timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(home)).Dispose();
@@ -153,14 +164,24 @@ static class Rig
         return (T)form.Controls.Find(name, true).Single();
     }
 
-    public static void Click(Form form, string name)
+    /// <summary>
+    /// Clicks a button and gives the message boxes that it opened.
+    /// </summary>
+    public static List<string> Click(Form form, string name)
     {
-        Find<Button>(form, name).PerformClick();
+        return Answering(() => Find<Button>(form, name).PerformClick());
     }
 
-    public static void Type(Form form, string name, string text)
+    public static List<string> Type(Form form, string name, string text)
     {
-        Find<Control>(form, name).Text = text;
+        return Answering(() => Find<Control>(form, name).Text = text);
+    }
+
+    public static void Login(Form form, string user, string password)
+    {
+        Type(form, "btnUsername", user);
+        Type(form, "btnPassword", password);
+        Assert.Empty(Click(form, "btnLogin"));
     }
 
     public static void Pump(int milliseconds)
