@@ -780,18 +780,18 @@ namespace _800R_Application
             // label28
             // 
             this.label28.AutoSize = true;
-            this.label28.Location = new System.Drawing.Point(12, 30);
+            this.label28.Location = new System.Drawing.Point(110, 30);
             this.label28.Name = "label28";
-            this.label28.Size = new System.Drawing.Size(90, 13);
+            this.label28.Size = new System.Drawing.Size(80, 13);
             this.label28.TabIndex = 0;
             this.label28.Text = "Value";
             // 
             // label23
             // 
             this.label23.AutoSize = true;
-            this.label23.Location = new System.Drawing.Point(150, 30);
+            this.label23.Location = new System.Drawing.Point(236, 30);
             this.label23.Name = "label23";
-            this.label23.Size = new System.Drawing.Size(40, 13);
+            this.label23.Size = new System.Drawing.Size(60, 13);
             this.label23.TabIndex = 1;
             this.label23.Text = "Limit";
             // 
@@ -1055,18 +1055,18 @@ namespace _800R_Application
             // label21
             // 
             this.label21.AutoSize = true;
-            this.label21.Location = new System.Drawing.Point(12, 30);
+            this.label21.Location = new System.Drawing.Point(110, 30);
             this.label21.Name = "label21";
-            this.label21.Size = new System.Drawing.Size(90, 13);
+            this.label21.Size = new System.Drawing.Size(80, 13);
             this.label21.TabIndex = 0;
             this.label21.Text = "Value";
             // 
             // label20
             // 
             this.label20.AutoSize = true;
-            this.label20.Location = new System.Drawing.Point(150, 30);
+            this.label20.Location = new System.Drawing.Point(236, 30);
             this.label20.Name = "label20";
-            this.label20.Size = new System.Drawing.Size(40, 13);
+            this.label20.Size = new System.Drawing.Size(60, 13);
             this.label20.TabIndex = 1;
             this.label20.Text = "Limit";
             // 

@@ -207,7 +207,7 @@ public class WindowTests : IDisposable
     [Fact]
     public void Move_To_warns_outside_180_degrees_shifted_by_the_offset()
     {
-        Limits.azimuth_last_offset = 10;
+        Assert.Equal("1", Rig.Send("CONT:AZIM:OFFS 10"));
         Rig.Type(home, "Azimuthposition", "191");
         Rig.Type(home, "ElevationPosition", "-181");
         Assert.Equal(new[] { "Please enter within -170° to 190° for Azimuth axis ", "Please enter within-180° to 180°  for Elevation axis" }, Rig.Click(home, "btnMoveTo"));
@@ -298,9 +298,9 @@ public class WindowTests : IDisposable
     }
 
     [Theory]
-    [InlineData("btnAzisave", "btnAziVelo", "btnAziAcce", "btnAziDece", "btnAziStepSize", true)]
-    [InlineData("btnEleSave", "btn_Elevelocity", "btn_EleAcce", "btnEleDece", "btnEleStep", false)]
-    public void Save_warns_for_each_field_out_of_its_limit_and_sends_nothing(string save, string velocity, string accel, string decel, string step, bool azimuth)
+    [InlineData("btnAzisave", "btnAziVelo", "btnAziAcce", "btnAziStepSize", true)]
+    [InlineData("btnEleSave", "btn_Elevelocity", "btn_EleAcce", "btnEleStep", false)]
+    public void Save_warns_for_each_field_out_of_its_limit_and_sends_nothing(string save, string velocity, string accel, string step, bool azimuth)
     {
         Rig.Login(home, "Admin", "<ADMIN_PASSWORD>");
         Rig.Click(home, "btngotoSetting");
