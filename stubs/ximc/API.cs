@@ -244,16 +244,7 @@ namespace ximc
 
         public static Result get_controller_name(int id, ref controller_name_t controller_name)
         {
-            lock (sync)
-            {
-                StandInController c;
-                if (!open.TryGetValue(id, out c))
-                {
-                    return Result.error;
-                }
-                controller_name.ControllerName = c.Name;
-                return Result.ok;
-            }
+            return Get(id, ref controller_name, c => new controller_name_t { ControllerName = c.Name });
         }
 
         public static Result set_controller_name(int id, ref controller_name_t controller_name)
@@ -262,28 +253,21 @@ namespace ximc
             return Change(id, c => c.Name = name);
         }
 
+        /// <summary>
+        /// MvCmdSts is 0x80 plus the last motion command while it runs, the command alone after.
+        /// </summary>
         public static Result get_status(int id, ref status_t status)
         {
-            lock (sync)
+            return Get(id, ref status, c =>
             {
-                StandInController c;
-                if (!open.TryGetValue(id, out c))
-                {
-                    return Result.error;
-                }
-                status.CurPosition = c.Current();
-                status.MvCmdSts = c.Running && status.CurPosition != c.Target ? 0x80 | c.Command : c.Command;
-                status.Flags = 0;
-                return Result.ok;
-            }
+                int current = c.Current();
+                return new status_t { CurPosition = current, MvCmdSts = c.Running && current != c.Target ? 0x80 | c.Command : c.Command };
+            });
         }
 
         public static Result get_move_settings(int id, ref move_settings_t move_settings)
         {
-            move_settings_t found = new move_settings_t();
-            Result result = Read(id, c => found = c.Move);
-            move_settings = result == Result.ok ? found : move_settings;
-            return result;
+            return Get(id, ref move_settings, c => c.Move);
         }
 
         public static Result set_move_settings(int id, ref move_settings_t move_settings)
@@ -298,10 +282,7 @@ namespace ximc
 
         public static Result get_home_settings(int id, ref home_settings_t home_settings)
         {
-            home_settings_t found = new home_settings_t();
-            Result result = Read(id, c => found = c.Home);
-            home_settings = result == Result.ok ? found : home_settings;
-            return result;
+            return Get(id, ref home_settings, c => c.Home);
         }
 
         public static Result set_home_settings(int id, ref home_settings_t home_settings)
@@ -312,10 +293,7 @@ namespace ximc
 
         public static Result get_edges_settings(int id, ref edges_settings_t edges_settings)
         {
-            edges_settings_t found = new edges_settings_t();
-            Result result = Read(id, c => found = c.Edges);
-            edges_settings = result == Result.ok ? found : edges_settings;
-            return result;
+            return Get(id, ref edges_settings, c => c.Edges);
         }
 
         public static Result set_edges_settings(int id, ref edges_settings_t edges_settings)
@@ -326,10 +304,7 @@ namespace ximc
 
         public static Result get_engine_settings(int id, ref engine_settings_t engine_settings)
         {
-            engine_settings_t found = new engine_settings_t();
-            Result result = Read(id, c => found = c.Engine);
-            engine_settings = result == Result.ok ? found : engine_settings;
-            return result;
+            return Get(id, ref engine_settings, c => c.Engine);
         }
 
         public static Result set_engine_settings(int id, ref engine_settings_t engine_settings)
@@ -355,14 +330,12 @@ namespace ximc
         /// </summary>
         public static Result get_position_calb(int id, ref get_position_calb_t the_get_position, ref calibration_t calibration)
         {
-            int current = 0;
-            Result result = Read(id, c => current = c.Current());
-            if (result == Result.ok)
+            double a = calibration.A;
+            return Get(id, ref the_get_position, c =>
             {
-                the_get_position.Position = (float)(current * calibration.A);
-                the_get_position.EncPosition = current;
-            }
-            return result;
+                int current = c.Current();
+                return new get_position_calb_t { Position = (float)(current * a), EncPosition = current };
+            });
         }
 
         /// <summary>
@@ -429,7 +402,10 @@ namespace ximc
         /// </summary>
         public static Result command_save_settings(int id)
         {
-            return Read(id, c => { });
+            lock (sync)
+            {
+                return open.ContainsKey(id) ? Result.ok : Result.error;
+            }
         }
 
         static StandInController NewController(string name)
@@ -451,7 +427,11 @@ namespace ximc
             return index >= 0 && index < enumerations.Count ? enumerations[index] : null;
         }
 
-        static Result Read(int id, Action<StandInController> action)
+        /// <summary>
+        /// Gives what read takes from the controller of an open handle; an unknown or closed
+        /// handle gets an error and the value stays.
+        /// </summary>
+        static Result Get<T>(int id, ref T value, Func<StandInController, T> read)
         {
             lock (sync)
             {
@@ -460,21 +440,26 @@ namespace ximc
                 {
                     return Result.error;
                 }
-                action(c);
+                value = read(c);
                 return Result.ok;
             }
         }
 
-        static Result Change(int id, Action<StandInController> action)
+        /// <summary>
+        /// Changes the controller of an open handle and writes the file back.
+        /// </summary>
+        static Result Change(int id, Action<StandInController> change)
         {
             lock (sync)
             {
-                Result result = Read(id, action);
-                if (result == Result.ok)
+                StandInController c;
+                if (!open.TryGetValue(id, out c))
                 {
-                    Save();
+                    return Result.error;
                 }
-                return result;
+                change(c);
+                Save();
+                return Result.ok;
             }
         }
 
