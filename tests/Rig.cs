@@ -84,6 +84,10 @@ static class Rig
         API.command_wait_for_stop(id, 100);
     }
 
+    /// <summary>
+    /// Sends a command as a client such as nc does: the text, then its side closed; the reply is
+    /// read until the server closes the connection, and ends with NUL.
+    /// </summary>
     public static string Send(string command)
     {
         if (!TcpipListener.serverStatus)
@@ -92,15 +96,22 @@ static class Rig
         }
         using (TcpClient client = new TcpClient("127.0.0.1", Limits.port_number))
         {
+            client.ReceiveTimeout = 10000;
             NetworkStream stream = client.GetStream();
             byte[] data = Encoding.ASCII.GetBytes(command);
             stream.Write(data, 0, data.Length);
+            client.Client.Shutdown(SocketShutdown.Send);
             StringBuilder reply = new StringBuilder();
-            for (int b = stream.ReadByte(); b > 0; b = stream.ReadByte())
+            byte[] buffer = new byte[1024];
+            DateTime end = DateTime.Now.AddSeconds(10);
+            int read;
+            while ((read = stream.Read(buffer, 0, buffer.Length)) > 0 && DateTime.Now < end)
             {
-                reply.Append((char)b);
+                reply.Append(Encoding.ASCII.GetString(buffer, 0, read));
             }
-            return reply.ToString();
+            Assert.Equal(0, read);
+            Assert.EndsWith("\0", reply.ToString());
+            return reply.ToString().TrimEnd('\0');
         }
     }
 

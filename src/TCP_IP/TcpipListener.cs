@@ -82,8 +82,9 @@ namespace _800R_Application.TCP_IP
                 int received = socket.EndReceive(AR);
                 if (received == 0)
                 {
-                    // The client has closed its side: answering would read 0 bytes again at once.
-                    socket.Close();
+                    // The client has closed its side: another receive would read 0 bytes again at
+                    // once. This side closes once the sends before it have gone out.
+                    socket.BeginSend(new byte[0], 0, 0, SocketFlags.None, sent => socket.Close(), socket);
                     return;
                 }
                 byte[] dataBuf = new byte[received];
