@@ -1,16 +1,8 @@
 using _800R_Application._800R;
-using ximc;
 using Xunit;
 
 public class ConnectTests
 {
-    static string NameOf(int id)
-    {
-        controller_name_t name = new controller_name_t();
-        Assert.Equal(Result.ok, API.get_controller_name(id, ref name));
-        return name.ControllerName;
-    }
-
     [Theory]
     [InlineData("Axis 1", "Axis 2", "Axis 1", "Axis 2")]
     [InlineData("Axis 2", "Axis 1", "Axis 1", "Axis 2")]
@@ -20,8 +12,8 @@ public class ConnectTests
     {
         Rig.Name(first, second);
         Assert.Equal("done", Connect.establish());
-        Assert.Equal(elevation, NameOf(Limits.elevation_device_id));
-        Assert.Equal(azimuth, NameOf(Limits.azimuth_device_id));
+        Assert.Equal(elevation, Rig.NameOf(Limits.elevation_device_id));
+        Assert.Equal(azimuth, Rig.NameOf(Limits.azimuth_device_id));
     }
 
     [Theory]

@@ -78,6 +78,13 @@ static class Rig
         return status;
     }
 
+    public static string NameOf(int id)
+    {
+        controller_name_t name = new controller_name_t();
+        Assert.Equal(Result.ok, API.get_controller_name(id, ref name));
+        return name.ControllerName;
+    }
+
     public static void MoveTo(int id, int steps)
     {
         API.command_move(id, steps, 0);

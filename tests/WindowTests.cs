@@ -26,9 +26,7 @@ public class StartTests
 
         Assert.Equal(10, Limits.azimuth_last_offset);
         Assert.Equal(0, Limits.elevation_last_offset);
-        controller_name_t name = new controller_name_t();
-        API.get_controller_name(Limits.elevation_device_id, ref name);
-        Assert.Equal("Axis 1", name.ControllerName);
+        Assert.Equal("Axis 1", Rig.NameOf(Limits.elevation_device_id));
         Assert.True(TcpipListener.serverStatus);
         Assert.Equal("TCP/IP-Server running", Rig.Find<Label>(home, "serverTxt").Text);
         Assert.Equal("Operator", Rig.Find<TextBox>(home, "btnUsername").Text);
@@ -440,11 +438,8 @@ public class WindowTests : IDisposable
         Assert.Equal(new[] { "Please enter 6 number", "Please use a valid number. Example : 123456" }, Rig.Click(home, "btnaxis_1_Rename"));
         Rig.Type(home, "PositionerSerial", "123456");
         Assert.Empty(Rig.Click(home, "btnaxis_1_Rename"));
-        controller_name_t name = new controller_name_t();
-        API.get_controller_name(Limits.elevation_device_id, ref name);
-        Assert.Equal("P3DR-EL-123456", name.ControllerName);
-        API.get_controller_name(Limits.azimuth_device_id, ref name);
-        Assert.Equal("P3DR-AZ-123456", name.ControllerName);
+        Assert.Equal("P3DR-EL-123456", Rig.NameOf(Limits.elevation_device_id));
+        Assert.Equal("P3DR-AZ-123456", Rig.NameOf(Limits.azimuth_device_id));
     }
 
     [Fact]
