@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -29,6 +30,18 @@ static class Rig
         Directory.CreateDirectory(Path.GetDirectoryName(Devices));
         Environment.CurrentDirectory = Path.GetDirectoryName(Devices);
         Environment.SetEnvironmentVariable("XIMC_DEVICES", Devices);
+        // Home ends its splash thread with Thread.Abort. When the abort lands while the splash is
+        // handling a window message, Mono's WinForms passes it to Application.OnThreadException,
+        // which with no handler calls Application.Exit: every open form is closed and disposed,
+        // the window of the test too. The abort is let through to end the splash as Home means;
+        // any other error of a window message fails the test that pumped it.
+        Application.ThreadException += (sender, e) =>
+        {
+            if (!(e.Exception is System.Threading.ThreadAbortException))
+            {
+                ExceptionDispatchInfo.Capture(e.Exception).Throw();
+            }
+        };
     }
 
     /// <summary>
