@@ -17,6 +17,18 @@ public class ConnectTests
     }
 
     [Theory]
+    [InlineData("P3DR-EL-123456|P3DR-AZ-654321|P3DR-AZ-123456", 0, 2)]
+    [InlineData("P3DR-AZ-123456|P3DR-EL-654321|P3DR-EL-123456", 2, 0)]
+    public void Pairs_past_a_partner_of_another_serial(string names, int elevation, int azimuth)
+    {
+        string[] each = names.Split('|');
+        Rig.Name(each);
+        Assert.Equal("done", Connect.establish());
+        Assert.Equal(each[elevation], Rig.NameOf(Limits.elevation_device_id));
+        Assert.Equal(each[azimuth], Rig.NameOf(Limits.azimuth_device_id));
+    }
+
+    [Theory]
     [InlineData("", "Controller not connected")]
     [InlineData("Axis 1", "Only one motor")]
     [InlineData("P3DR-EL-123456|P3DR-AZ-654321", "Invalid device Name/Serial No.")]

@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Threading.Tasks;
 using _800R_Application._800R;
 using _800R_Application.TCP_IP;
 using ximc;
@@ -55,6 +57,7 @@ public class RemoteTests
         Assert.Equal("AZI -998, ELE -998", Rig.Send("SYST:ERR?"));
         Assert.Equal("0", Rig.Send("CONT:AZIM:SPE fast"));
         Assert.Equal("AZI -999, ELE 0", Rig.Send("SYST:ERR?"));
+        Assert.Equal("AZI 0, ELE 0", Rig.Send("SYST:ERR?"));
     }
 
     [Fact]
@@ -126,17 +129,17 @@ public class RemoteTests
     [Theory]
     [InlineData("AZIM")]
     [InlineData("ELEV")]
-    public void HOME_homes_with_the_last_value_as_stand_off_and_zeroes(string axis)
+    public void HOME_homes_with_stand_off_0_whatever_value_came_before_and_zeroes(string axis)
     {
         Rig.MoveTo(Id(axis), 50000);
-        Rig.Send("CONT:" + axis + ":SPE 20");
+        Assert.Equal("1", Rig.Send("CONT:" + axis + ":SPE 20"));
         Assert.Equal("1", Rig.Send("CONT:" + axis + ":HOME"));
         status_t status = Rig.Status(Id(axis));
         Assert.Equal(6u, status.MvCmdSts);
         Assert.Equal(0, status.CurPosition);
         home_settings_t home = new home_settings_t();
         API.get_home_settings(Id(axis), ref home);
-        Assert.Equal(20, home.HomeDelta);
+        Assert.Equal(0, home.HomeDelta);
         Assert.Equal(304u, home.HomeFlags);
     }
 
@@ -166,6 +169,21 @@ public class RemoteTests
         Assert.Equal("1", Rig.Send("CONT:" + axis + ":OFFS 100"));
         Assert.Equal("1", Rig.Send("CONT:" + axis + ":OFFS 100"));
         Assert.Equal("100.00", Rig.Send("SENS:" + axis + ":POS?"));
+    }
+
+    [Fact]
+    public void Clients_at_once_each_get_the_reply_to_their_own_command()
+    {
+        Assert.Equal("1", Rig.Send("CONT:AZIM:OFFS 10"));
+        Assert.Equal("1", Rig.Send("CONT:ELEV:OFFS -5"));
+        for (int round = 0; round < 30; round++)
+        {
+            Task<string>[] replies = Enumerable.Range(0, 8).Select(i => Task.Run(() => Rig.Send(i % 2 == 0 ? "CONT:AZIM:OFFS?" : "CONT:ELEV:OFFS?"))).ToArray();
+            for (int i = 0; i < replies.Length; i++)
+            {
+                Assert.Equal(i % 2 == 0 ? "10.0" : "-5.0", replies[i].Result);
+            }
+        }
     }
 
     [Fact]

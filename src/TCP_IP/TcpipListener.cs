@@ -16,7 +16,6 @@ namespace _800R_Application.TCP_IP
        
         static List<Socket> _clientSockets = new List<Socket>(); 
         static Socket serverSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);        
-        static byte[] buffer = new byte[1024];  
 
         public static string StartServer(int port)
         {
@@ -52,15 +51,18 @@ namespace _800R_Application.TCP_IP
         {
             Socket socket = serverSocket.EndAccept(AR);
             _clientSockets.Add(socket);
+            // Each connection receives into a buffer of its own, so that clients at once don't
+            // overwrite each other's text.
+            byte[] buffer = new byte[1024];
             
             try
             {
-                socket.BeginReceive(buffer, 0, buffer.Length, SocketFlags.None, ReceiveCallback, socket);
+                socket.BeginReceive(buffer, 0, buffer.Length, SocketFlags.None, result => ReceiveCallback(result, buffer), socket);
                 serverSocket.BeginAccept(AcceptCallback, null);                
             }                        
             catch (Exception err)
             {
-                socket.Disconnect(true);
+                socket.Close();
 
                 if (!err.Message.Contains("existing connection was forcibly closed"))
                 {
@@ -73,7 +75,7 @@ namespace _800R_Application.TCP_IP
             }
         }
 
-        private static void ReceiveCallback(IAsyncResult AR)
+        private static void ReceiveCallback(IAsyncResult AR, byte[] buffer)
         {
             Socket socket = (Socket)AR.AsyncState;
 
@@ -97,11 +99,11 @@ namespace _800R_Application.TCP_IP
 
                 byte[] data = Encoding.ASCII.GetBytes(response + "\0");
                 socket.BeginSend(data, 0, data.Length, SocketFlags.None, SendCallback, socket);
-                socket.BeginReceive(buffer, 0, buffer.Length, SocketFlags.None, ReceiveCallback, socket); 
+                socket.BeginReceive(buffer, 0, buffer.Length, SocketFlags.None, result => ReceiveCallback(result, buffer), socket); 
             }            
             catch (Exception err)
             {
-                socket.Disconnect(true);
+                socket.Close();
 
                 if (!err.Message.Contains("existing connection was forcibly closed"))
                 {
@@ -127,7 +129,7 @@ namespace _800R_Application.TCP_IP
                 }
                 catch (Exception err)
                 {
-                    socket.Disconnect(true);
+                    socket.Close();
 
                     if (!err.Message.Contains("existing connection was forcibly closed"))
                     {

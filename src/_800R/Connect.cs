@@ -102,6 +102,7 @@ namespace _800R_Application._800R
                         {
                             if (cn[i].ControllerName.Contains("P3DR-AZ") == true)
                             {
+                                number2 = "";
                                 for (int j = 0; j < cn[i].ControllerName.Length; j++)
                                 {
                                     if (Char.IsDigit(cn[i].ControllerName[j]))
@@ -146,6 +147,7 @@ namespace _800R_Application._800R
                         {
                             if (cn[i].ControllerName.Contains("P3DR-EL") == true)
                             {
+                                number2 = "";
                                 for (int j = 0; j < cn[i].ControllerName.Length; j++)
                                 {
                                     if (Char.IsDigit(cn[i].ControllerName[j]))

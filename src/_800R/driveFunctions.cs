@@ -81,15 +81,14 @@ namespace _800R_Application._800R
                     {
                         // The offset is truncated toward zero to whole degrees, for example 12.7
                         // gives 12 and -3.9 gives -3.
-                        offset_holder = float.Parse(decimal.Truncate(decimal.Parse(commandtokens[3])).ToString());
+                        offset_holder = float.Parse(decimal.Truncate(decimal.Parse(commandtokens[3], CultureInfo.InvariantCulture)).ToString());
 
                     }
                     else
                     {
                         // setting_value is static and is only overwritten by four-token commands.
-                        // HOME reads it as HomeDelta, so a three-token HOME uses whatever value
-                        // the last four-token command left behind.
-                        setting_value = int.Parse(decimal.Truncate(decimal.Parse(commandtokens[3])).ToString());
+                        // HOME takes it as HomeDelta only when HOME itself carries the value.
+                        setting_value = int.Parse(decimal.Truncate(decimal.Parse(commandtokens[3], CultureInfo.InvariantCulture)).ToString());
 
                     }
                     
@@ -100,7 +99,7 @@ namespace _800R_Application._800R
                     {
                         // This first parse only checks that the value is numeric; it throws on bad
                         // input and its result is replaced just below.
-                        value = int.Parse(decimal.Truncate(decimal.Parse(commandtokens[4])).ToString());
+                        value = int.Parse(decimal.Truncate(decimal.Parse(commandtokens[4], CultureInfo.InvariantCulture)).ToString());
 
                         //ensures that the value is in the right format
                         System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
@@ -270,12 +269,11 @@ namespace _800R_Application._800R
                         }
 
                         // -999 has priority over -997, which comes before -998, and 0 means no
-                        // error. azi_exe and ele_exe are never cleared in this class, so once a
-                        // command has thrown, -999 stays.
-                        if (my_status.Flags == 8388608 || my_status.MvCmdSts == 65 || my_status.MvCmdSts == 66 || my_status.MvCmdSts == 67 || my_status.MvCmdSts == 68 || my_status.MvCmdSts == 69 || azi_exe == true)
+                        // error. Reading the error clears the flag of a command that threw.
+                        if ((my_status.Flags & 8388608) != 0 || my_status.MvCmdSts == 65 || my_status.MvCmdSts == 66 || my_status.MvCmdSts == 67 || my_status.MvCmdSts == 68 || my_status.MvCmdSts == 69 || azi_exe == true)
                         {
                             azimuth_result = "-999";
-
+                            azi_exe = false;
                         }
                         else if (azimuth_error == true)
                         {
@@ -301,10 +299,10 @@ namespace _800R_Application._800R
                         }
 
 
-                        if (my_status.Flags == 8388608 || my_status.MvCmdSts == 65 || my_status.MvCmdSts == 66 || my_status.MvCmdSts == 67 || my_status.MvCmdSts == 68 || my_status.MvCmdSts == 69 || ele_exe == true)
+                        if ((my_status.Flags & 8388608) != 0 || my_status.MvCmdSts == 65 || my_status.MvCmdSts == 66 || my_status.MvCmdSts == 67 || my_status.MvCmdSts == 68 || my_status.MvCmdSts == 69 || ele_exe == true)
                         {
                             elevation_result = "-999";
-
+                            ele_exe = false;
                         }
                         else if (elevation_error == true)
                         {
@@ -638,7 +636,7 @@ namespace _800R_Application._800R
                             //sets the home settings 
                             //turned settings to the maximum to avoid jitter during homing phase.
 
-                            home_settings_elevation.HomeDelta = setting_value;
+                            home_settings_elevation.HomeDelta = commandtokens.Length == 4 ? setting_value : 0;
                             home_settings_elevation.FastHome = 30;
                             // The value is written in decimal; the comment gives it in hex.
                             home_settings_elevation.HomeFlags = 304; //0 x 130
@@ -914,7 +912,7 @@ namespace _800R_Application._800R
 
                             //initialize the values
 
-                            home_settings_elevation.HomeDelta = setting_value;
+                            home_settings_elevation.HomeDelta = commandtokens.Length == 4 ? setting_value : 0;
                             home_settings_elevation.FastHome = 30;
                             home_settings_elevation.HomeFlags = 304; //0 x 130
 
