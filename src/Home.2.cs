@@ -324,8 +324,8 @@ namespace _800R_Application
             }
             catch (System.Exception ex3)
             {
-                // Every catch in this form attaches another btnlogout_Click handler to the logout
-                // button.
+                // Every catch in this form joins btnlogout_Click to the logout button, once.
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -393,6 +393,7 @@ namespace _800R_Application
             }
             catch (System.Exception ex)
             {
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -423,6 +424,7 @@ namespace _800R_Application
             }
             catch (System.Exception ex)
             {
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -517,6 +519,7 @@ namespace _800R_Application
             }
             catch (System.Exception ex)
             {
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -568,11 +571,12 @@ namespace _800R_Application
             try
             {
                 // Sets the thread culture to en-US so the typed angle is parsed with "." as the
-                // decimal separator, whatever the Windows regional setting is.
+                // decimal separator, whatever the Windows regional setting is. A "," throws
+                // rather than being read as a thousands separator.
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
                 // The accepted range is shifted by the stored offset. With azimuth_last_offset =
                 // 5, the range is -175 to 185 degrees.
-                if ((float.Parse(Azimuthposition.Text) >= (-180 + _800R.Limits.azimuth_last_offset)) && (float.Parse(Azimuthposition.Text) <= (180 + _800R.Limits.azimuth_last_offset)))
+                if ((float.Parse(Azimuthposition.Text, System.Globalization.NumberStyles.Float) >= (-180 + _800R.Limits.azimuth_last_offset)) && (float.Parse(Azimuthposition.Text, System.Globalization.NumberStyles.Float) <= (180 + _800R.Limits.azimuth_last_offset)))
                 {
                     // Converts degrees to steps at 2000 per degree: 45.5 gives 91000. The product
                     // is formatted and parsed as an int, so an angle that does not land on a whole
@@ -598,6 +602,7 @@ namespace _800R_Application
             catch (System.Exception ex)
             {
                 errorCode_Azi.Text = ex.Message;
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -612,7 +617,7 @@ namespace _800R_Application
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
                 // Uses the same range check and scaling as azimuth, with the elevation offset.
-                if ((float.Parse(ElevationPosition.Text) >= (-180 + _800R.Limits.elevation_last_offset)) && (float.Parse(ElevationPosition.Text) <= (180 + _800R.Limits.elevation_last_offset)))
+                if ((float.Parse(ElevationPosition.Text, System.Globalization.NumberStyles.Float) >= (-180 + _800R.Limits.elevation_last_offset)) && (float.Parse(ElevationPosition.Text, System.Globalization.NumberStyles.Float) <= (180 + _800R.Limits.elevation_last_offset)))
                 {
                     Position = int.Parse((float.Parse(ElevationPosition.Text) * 2000).ToString());
                     res = ximc.API.command_move(_800R.Limits.elevation_device_id, Position, 0);
@@ -632,6 +637,7 @@ namespace _800R_Application
                 // Elevation failures are written only to the elevation label, but all four error
                 // indicators are still shown.
                 errorCode_Elev.Text = ex.Message;
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -666,6 +672,7 @@ namespace _800R_Application
             catch (System.Exception ex)
             {
                 errorCode_Azi.Text = ex.Message;
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -690,6 +697,7 @@ namespace _800R_Application
             catch (System.Exception ex)
             {
                 errorCode_Elev.Text = ex.Message;
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -725,6 +733,7 @@ namespace _800R_Application
             catch (System.Exception ex)
             {
                 errorCode_Azi.Text = ("" + ex.Message);
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -746,6 +755,7 @@ namespace _800R_Application
             catch (System.Exception ex)
             {
                 errorCode_Elev.Text = ex.Message;
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -789,6 +799,7 @@ namespace _800R_Application
             catch (System.Exception ex)
             {
                 errorCode_Azi.Text = ex.Message;
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -829,6 +840,7 @@ namespace _800R_Application
             catch (System.Exception ex)
             {
                 errorCode_Azi.Text = ex.Message;
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -868,6 +880,7 @@ namespace _800R_Application
             catch (System.Exception ex)
             {
                 errorCode_Elev.Text = ex.Message;
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;

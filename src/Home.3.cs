@@ -42,7 +42,8 @@ namespace _800R_Application
 
 
                 errorCode_Elev.Text = ex.Message;
-                // This subscription is added again every time an error is handled.
+                // The subscription is removed before it is added, so it stands once.
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -264,13 +265,16 @@ namespace _800R_Application
         private void btnEleSave_Click(object sender, EventArgs e)
         {
              // Speed, acceleration and deceleration must be whole numbers from 1 to the axis
-             // maximum. The step must be above 0 and below maximum + 1, and the offset within its
-             // limits. If any one fails, nothing is sent.
+             // maximum. The step must be above 0 and below maximum + 1, and the offset a whole
+             // number within its limits. If any one fails, or a box holds no such number, nothing
+             // is sent.
+             try
+             {
              if((int.Parse(btn_Elevelocity.Text) <=0 || int.Parse(btn_Elevelocity.Text) >= _800R.Limits.ele_Maxi_Velo + 1) || 
                 (int.Parse(btnEleDece.Text) <= 0 || int.Parse(btnEleDece.Text) >= _800R.Limits.ele_Maxi_Dece + 1) || 
                 (int.Parse(btn_EleAcce.Text) <= 0 || int.Parse(btn_EleAcce.Text) >= _800R.Limits.ele_Maxi_Acce + 1 )||
                 (float.Parse(btnEleStep.Text) <= 0 || float.Parse(btnEleStep.Text) >= _800R.Limits.ele_Maxi_Step + 1) ||
-                (float.Parse(txt_elevation_offset.Text) < _800R.Limits.ele_Maxi_NEGoffset || float.Parse(txt_elevation_offset.Text) > _800R.Limits.ele_Maxi_POSoffset) )
+                (int.Parse(txt_elevation_offset.Text) < _800R.Limits.ele_Maxi_NEGoffset || int.Parse(txt_elevation_offset.Text) > _800R.Limits.ele_Maxi_POSoffset) )
                 {
                              
                // Each failing field gets its own warning, so several boxes can appear in a row.
@@ -308,8 +312,6 @@ namespace _800R_Application
             else
                {
             
-                    try
-                     {
                         // Accel and decel entries of 40 or less are raised to 41 before being
                         // sent. Both boxes are rewritten together even if only one was low. 41 / 6
                         // sends 6, which reads back as 36.
@@ -420,6 +422,7 @@ namespace _800R_Application
             // keeps the old one, so the next save computes its difference from that.
             _800R.Limits.elevation_last_offset = float.Parse(txt_elevation_offset.Text);
                  }
+             }
 
                  catch (Exception ex)
                  {
@@ -427,6 +430,7 @@ namespace _800R_Application
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
                 errorCode_Elev.Text = ("Error: " + ex.Message);
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -438,17 +442,18 @@ namespace _800R_Application
 
                 
                      }
-        }
 }
 
         private void btnAzisave_Click(object sender, EventArgs e)
         {
              // Azimuth uses the same acceptance rules as elevation, with the azimuth limits.
+             try
+             {
              if ((int.Parse(btnAziVelo.Text) <=0 || int.Parse(btnAziVelo.Text) >= _800R.Limits.azi_Maxi_Velo + 1) || 
                 (int.Parse(btnAziDece.Text) <= 0 || int.Parse(btnAziDece.Text) >= _800R.Limits.azi_Maxi_Dece + 1) || 
                 (int.Parse(btnAziAcce.Text) <= 0 || int.Parse(btnAziAcce.Text) >= _800R.Limits.azi_Maxi_Acce + 1) ||
                 (float.Parse(btnAziStepSize.Text) <= 0 || float.Parse(btnAziStepSize.Text) >= _800R.Limits.azi_Maxi_Step + 1) ||
-                (float.Parse(txt_azimuth_offset.Text) < _800R.Limits.azi_Maxi_NEGoffset || float.Parse(txt_azimuth_offset.Text) > _800R.Limits.azi_Maxi_POSoffset))
+                (int.Parse(txt_azimuth_offset.Text) < _800R.Limits.azi_Maxi_NEGoffset || int.Parse(txt_azimuth_offset.Text) > _800R.Limits.azi_Maxi_POSoffset))
             
             
                 {                   
@@ -483,8 +488,6 @@ namespace _800R_Application
              else
              {
             
-                    try
-                    {
                            // The same rule as elevation: low acceleration or deceleration forces
                            // both to 41.
                            if (ushort.Parse(btnAziAcce.Text) <= 40 || short.Parse(btnAziDece.Text) <= 40)
@@ -572,6 +575,7 @@ namespace _800R_Application
                             // The azimuth offset is recorded only once all writes have succeeded.
                             _800R.Limits.azimuth_last_offset = float.Parse(txt_azimuth_offset.Text);
                     }
+             }
 
                     catch (Exception ex)
                      {
@@ -579,6 +583,7 @@ namespace _800R_Application
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
                 errorCode_Azi.Text =("Error: "+ ex.Message);
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -592,7 +597,6 @@ namespace _800R_Application
 
 
                 
-             }
         }
 
         private void ElevationStepSize_TextChanged(object sender, EventArgs e)
@@ -650,13 +654,13 @@ namespace _800R_Application
             try {
 
                 // The culture is set to en-US so '.' parses as the decimal separator in the step
-                // size. The setting stays on this UI thread afterwards.
+                // size, and a ',' throws. The setting stays on this UI thread afterwards.
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 
 
                 // Steps from 0 to 360 inclusive are accepted. Anything else only shows a warning
                 // and sends no command.
-                if ((float.Parse(ElevationStepSize.Text) <= 360 && float.Parse(ElevationStepSize.Text) >= 0))
+                if ((float.Parse(ElevationStepSize.Text, NumberStyles.Float) <= 360 && float.Parse(ElevationStepSize.Text, NumberStyles.Float) >= 0))
                 {
 
                     // Status is read fresh on each click so the step is taken from where the axis
@@ -710,6 +714,7 @@ namespace _800R_Application
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
                 errorCode_Elev.Text = (ex.Message);
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -736,7 +741,7 @@ namespace _800R_Application
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 
 
-                if ((float.Parse(ElevationStepSize.Text) <= 360 && float.Parse(ElevationStepSize.Text) >= 0))
+                if ((float.Parse(ElevationStepSize.Text, NumberStyles.Float) <= 360 && float.Parse(ElevationStepSize.Text, NumberStyles.Float) >= 0))
                 {
 
 
@@ -786,6 +791,7 @@ namespace _800R_Application
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
                 errorCode_Elev.Text = (ex.Message);
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -811,7 +817,7 @@ namespace _800R_Application
 
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 
-                if ((float.Parse(AzimuthStepSize.Text) <= 360 && float.Parse(AzimuthStepSize.Text) >= 0))
+                if ((float.Parse(AzimuthStepSize.Text, NumberStyles.Float) <= 360 && float.Parse(AzimuthStepSize.Text, NumberStyles.Float) >= 0))
                 {
                     res = ximc.API.get_status(_800R.Limits.azimuth_device_id, ref status);
 
@@ -858,6 +864,7 @@ namespace _800R_Application
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
                 errorCode_Azi.Text =( ex.Message);
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -884,7 +891,7 @@ namespace _800R_Application
 
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 
-                if ((float.Parse(AzimuthStepSize.Text) <= 360 && float.Parse(AzimuthStepSize.Text) >= 0))
+                if ((float.Parse(AzimuthStepSize.Text, NumberStyles.Float) <= 360 && float.Parse(AzimuthStepSize.Text, NumberStyles.Float) >= 0))
                 {
                     res = ximc.API.get_status(_800R.Limits.azimuth_device_id, ref status);
 
@@ -928,6 +935,7 @@ namespace _800R_Application
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
                 errorCode_Azi.Text = (ex.Message);
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;

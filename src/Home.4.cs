@@ -118,16 +118,17 @@ namespace _800R_Application
                     // The sign is split off before parsing and applied afterwards. Trim removes
                     // '-' only from the ends of the string, so a '-' in the middle still reaches
                     // float.Parse. float.Parse uses the current culture, which is why the text
-                    // boxes ask for '.' rather than ','.
+                    // boxes ask for '.' rather than ','; a ',' throws rather than being read as a
+                    // thousands separator.
                     if (value.Contains("-"))
                     {
                         value = value.Trim('-');
-                        Azi_delta = float.Parse(value);
+                        Azi_delta = float.Parse(value, System.Globalization.NumberStyles.Float);
                         Position = -(int)(Azi_delta * 2000);
                     }
                     else
                     {
-                        Azi_delta = float.Parse(value);
+                        Azi_delta = float.Parse(value, System.Globalization.NumberStyles.Float);
                         Position = (int)(Azi_delta * 2000);
                     }
 
@@ -159,6 +160,10 @@ namespace _800R_Application
                         }
 
                         res = API.command_wait_for_stop(Limits.azimuth_device_id, 100);
+                        if (res != Result.ok)
+                        {
+                            throw new Exception($"Error in stop_wait_command");
+                        }
                     }
 
                 // The home settings are written to the controller before command_home, so the
@@ -207,16 +212,19 @@ namespace _800R_Application
                 {
                     throw new Exception("Error in border_command");
                 }
-                // This writes the border settings to the controller's stored configuration. Its
-                // result is not checked.
-                API.command_save_settings(Limits.azimuth_device_id);
+                // This writes the border settings to the controller's stored configuration.
+                res = API.command_save_settings(Limits.azimuth_device_id);
+                if (res != Result.ok)
+                {
+                    throw new Exception("Error in saving setting");
+                }
                 }
 
             catch (Exception x)
             {
                 errorCode_Azi.Text = "Homing error_" + x.Message;
-                // Each failure adds one more subscription of btnlogout_Click to the logout
-                // button's Click event.
+                // Each failure joins btnlogout_Click to the logout button's Click event, once.
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -252,12 +260,12 @@ namespace _800R_Application
                 if (value.Contains("-"))
                 {
                     value = value.Trim('-');
-                    Ele_delta = float.Parse(value);
+                    Ele_delta = float.Parse(value, System.Globalization.NumberStyles.Float);
                     Position = -(int)(Ele_delta * 2000);
                 }
                 else
                 {
-                    Ele_delta = float.Parse(value);
+                    Ele_delta = float.Parse(value, System.Globalization.NumberStyles.Float);
                     Position = (int)(Ele_delta * 2000);
                 }
 
@@ -350,6 +358,7 @@ namespace _800R_Application
             catch (Exception x)
             {
                 errorCode_Elev.Text = "Homing Error: " + x.Message;
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -412,6 +421,7 @@ namespace _800R_Application
             catch (Exception x)
             {
                 errorCode_Elev.Text = "Homing Error: " + x.Message;
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -490,6 +500,7 @@ namespace _800R_Application
             catch (Exception x)
             {
                 errorCode_Azi.Text = "Homing Error: " + x.Message;
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -592,9 +603,7 @@ namespace _800R_Application
                     throw new Exception("Unable to set homing parameters for elevation");
                 }
 
-                // The result of the save is not assigned. The check below therefore tests res from
-                // set_home_settings, which is already known to be ok.
-                API.command_save_settings(Limits.elevation_device_id);
+                res = API.command_save_settings(Limits.elevation_device_id);
                 if (res != Result.ok)
                 {
                     throw new Exception("Unable to save parameters for elevation");
@@ -603,6 +612,7 @@ namespace _800R_Application
             catch (Exception x)
             {
                 errorCode_Elev.Text = "Setting Error: " + x.Message;
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -692,9 +702,7 @@ namespace _800R_Application
                     throw new Exception("Unable to set homing parameters for azimuth axis");
                 }
 
-                // As on elevation, the save result is not captured. The following check sees the
-                // home-settings result.
-                API.command_save_settings(Limits.azimuth_device_id);
+                res = API.command_save_settings(Limits.azimuth_device_id);
                 if (res != Result.ok)
                 {
                     throw new Exception("Unable to save setting for azimuth axis");
@@ -703,6 +711,7 @@ namespace _800R_Application
             catch (Exception x)
             {
                 errorCode_Azi.Text = "Setting Error: " + x.Message;
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -733,6 +742,7 @@ namespace _800R_Application
             }
             catch (Exception x)
             {
+                btnlogout.Click -= new System.EventHandler(this.btnlogout_Click);
                 btnlogout.Click += new System.EventHandler(this.btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -762,6 +772,7 @@ namespace _800R_Application
             catch (Exception x)
             {
                 errorCode_Elev.Text = x.Message;
+                btnlogout.Click -= new System.EventHandler(this.btnlogout_Click);
                 btnlogout.Click += new System.EventHandler(this.btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -793,6 +804,7 @@ namespace _800R_Application
             catch (Exception x)
             {
                 errorCode_Elev.Text = x.Message + x.StackTrace.ToString();
+                btnlogout.Click -= new System.EventHandler(this.btnlogout_Click);
                 btnlogout.Click += new System.EventHandler(this.btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -824,6 +836,7 @@ namespace _800R_Application
             catch (Exception x)
             {
                 errorCode_Azi.Text = x.Message;
+                btnlogout.Click -= new System.EventHandler(this.btnlogout_Click);
                 btnlogout.Click += new System.EventHandler(this.btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -852,6 +865,7 @@ namespace _800R_Application
             catch (Exception x)
             {
                 errorCode_Azi.Text = x.Message;
+                btnlogout.Click -= new System.EventHandler(this.btnlogout_Click);
                 btnlogout.Click += new System.EventHandler(this.btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -882,6 +896,7 @@ namespace _800R_Application
             catch (Exception x)
             {
                 errorCode_Azi.Text = x.Message + x.StackTrace.ToString();
+                btnlogout.Click -= new System.EventHandler(this.btnlogout_Click);
                 btnlogout.Click += new System.EventHandler(this.btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;

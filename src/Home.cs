@@ -178,6 +178,7 @@ namespace _800R_Application
         private Label label23;
         private Label label26;
         public bool csv_Write = true;
+        public bool csv_Write_Elevation = true;
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
         /// <summary>
         /// Splash thread that shows the connecting dialog while controller() probes the devices; it
@@ -203,6 +204,7 @@ namespace _800R_Application
 
             catch (Exception ex)
             {
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -362,8 +364,9 @@ namespace _800R_Application
                     Application.Exit();
                     Environment.Exit(1);                      
                 }
-                // Each failure adds another handler to btnlogout.Click, so repeated failures make
-                // one click run btnlogout_Click several times.
+                // Each failure joins btnlogout_Click to btnlogout.Click once, removing the one
+                // joined before, so one click runs it once however often this fails.
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -414,6 +417,7 @@ namespace _800R_Application
             }
             catch(Exception ex)
             {
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -433,9 +437,8 @@ namespace _800R_Application
                     errorCode_Elev.Text = errorString[0];
                     errorCode_Elev.AutoSize = true;
                 }
-                // csv_Write is shared with the elevation block, so a success on one axis re-arms
-                // logging for the other; while one axis keeps failing, its error may be logged on
-                // every tick.
+                // The elevation block has a flag of its own, so a success on one axis doesn't
+                // re-arm logging for the other.
                 if (csv_Write)
                 {
                     using (StreamWriter tw = new StreamWriter(file_path, true))
@@ -465,10 +468,11 @@ namespace _800R_Application
                     {
                         Moving_Ele.BackColor = Color.Transparent;
                     }
-                csv_Write = true;
+                csv_Write_Elevation = true;
             }
             catch(Exception ex)
             {
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;
@@ -492,7 +496,7 @@ namespace _800R_Application
                     errorCode_Elev.Text = ex.Message;
                     errorCode_Elev.AutoSize = true;
                 }
-                if(csv_Write)
+                if(csv_Write_Elevation)
                 {
                     using (StreamWriter tw = new StreamWriter(file_path, true))
                     {
@@ -501,7 +505,7 @@ namespace _800R_Application
                             + "TRACE(SERVICE PRESONNEL):" + ex.StackTrace.ToString() + "\n"
                             + "______________");
                     }
-                    csv_Write = false;
+                    csv_Write_Elevation = false;
                 }
             }
             // This is called even when both reads failed. In that case the position labels still
@@ -567,6 +571,7 @@ namespace _800R_Application
             {
                 // Unlike the tick handlers, this catch logs on every failure, without the
                 // csv_Write throttle.
+                btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
                 ErrorIdenticator.Visible = true;

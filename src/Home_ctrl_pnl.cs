@@ -52,6 +52,10 @@ namespace _800R_Application
                 {
                     throw new Exception("Unable to set positional settings setting ");
                 }
+                // The offset is cleared as soon as the position no longer holds it, so a later
+                // preset, after a failure below, doesn't subtract it again.
+                _800R.Limits.azimuth_last_offset = 0;
+                txt_azimuth_offset.Text = "0";
                 // set border parameters
                 ximc.edges_settings_t edgSets = new ximc.edges_settings_t();
                 edgSets.BorderFlags = 15;
@@ -66,11 +70,6 @@ namespace _800R_Application
                 {
                     throw new Exception("Unable to set border parameters for elevation axis");
                 }
-                // The offset is cleared only after the position and borders for this axis have
-                // been written. If any earlier call throws, the stored offset stays and a later
-                // preset subtracts it again.
-                _800R.Limits.azimuth_last_offset = 0;
-                txt_azimuth_offset.Text = "0";
                 ximc.get_position_calb_t read_pos2 = default(ximc.get_position_calb_t);
                 this.res = ximc.API.get_position_calb(_800R.Limits.elevation_device_id, ref read_pos2, ref calb);
                 if (this.res != ximc.Result.ok)
@@ -90,6 +89,8 @@ namespace _800R_Application
                 {
                     throw new Exception("Unable to set positional settings setting ");
                 }
+                _800R.Limits.elevation_last_offset = 0;
+                txt_elevation_offset.Text = "0";
 
                 // set border parameters
                 this.res = ximc.API.set_edges_settings(_800R.Limits.elevation_device_id, ref edgSets);
@@ -97,8 +98,6 @@ namespace _800R_Application
                 {
                     throw new Exception("Unable to set border parameters for elevation axis");
                 }
-                _800R.Limits.elevation_last_offset = 0;
-                txt_elevation_offset.Text = "0";
             }
             catch (System.Exception ex)
             {
@@ -122,6 +121,7 @@ namespace _800R_Application
                     errorCode_Elev.Text = ex.Message;
                 }
                 //logout - exit
+                btnlogout.Click -= new EventHandler(this.btnlogout_Click);
                 btnlogout.Click += new EventHandler(this.btnlogout_Click);
 
                 errorImage.Visible = true;
@@ -179,6 +179,7 @@ namespace _800R_Application
                     errorCode_Elev.Text = ex.Message;
                 }
                 //logout - exit
+                btnlogout.Click -= new EventHandler(this.btnlogout_Click);
                 btnlogout.Click += new EventHandler(this.btnlogout_Click);
 
                 errorImage.Visible = true;
@@ -243,6 +244,7 @@ namespace _800R_Application
                         errorCode_Elev.Text = ex.Message;
                     }
                     //logout - exit
+                    btnlogout.Click -= new EventHandler(this.btnlogout_Click);
                     btnlogout.Click += new EventHandler(this.btnlogout_Click);
 
                     errorImage.Visible = true;
@@ -292,6 +294,7 @@ namespace _800R_Application
                         errorCode_Elev.Text = ex.Message;
                     }
                     //logout - exit
+                    btnlogout.Click -= new EventHandler(this.btnlogout_Click);
                     btnlogout.Click += new EventHandler(this.btnlogout_Click);
 
                     errorImage.Visible = true;

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using _800R_Application;
 using _800R_Application._800R;
@@ -102,6 +104,13 @@ public class WindowTests : IDisposable
         return homing;
     }
 
+    int LogoutHandlers()
+    {
+        object click = typeof(Control).GetField("ClickEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        EventHandlerList events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Find<Button>("btnlogout"));
+        return events[click].GetInvocationList().Length;
+    }
+
     [Fact]
     public void Live_status_shows_positions_motion_and_the_virtual_limit_every_second()
     {
@@ -124,6 +133,7 @@ public class WindowTests : IDisposable
         Assert.Equal("Unable to update azimuth Status", Find<Label>("errorCode_Azi").Text);
         Assert.True(Find<PictureBox>("errorImage").Visible);
         Assert.Contains("Unable to update azimuth Status", Rig.Log());
+        Assert.Equal(1, LogoutHandlers());
     }
 
     [Theory]
@@ -325,6 +335,25 @@ public class WindowTests : IDisposable
     }
 
     [Theory]
+    [InlineData("btnAzisave", "btnAziVelo", "", true)]
+    [InlineData("btnEleSave", "btn_Elevelocity", "", false)]
+    [InlineData("btnAzisave", "txt_azimuth_offset", "2,5", true)]
+    [InlineData("btnEleSave", "txt_elevation_offset", "2,5", false)]
+    public void Save_shows_the_error_for_a_box_without_a_whole_number_and_sends_nothing(string save, string box, string text, bool azimuth)
+    {
+        Rig.MoveTo(Id(azimuth), 2000);
+        Rig.Login(home, "Admin", "<ADMIN_PASSWORD>");
+        Rig.Click(home, "btngotoSetting");
+        Rig.Type(home, azimuth ? "btnAziVelo" : "btn_Elevelocity", "20");
+        Rig.Type(home, box, text);
+        Assert.Empty(Rig.Click(home, save));
+        Assert.StartsWith("Error: Input string", Find<Label>(azimuth ? "errorCode_Azi" : "errorCode_Elev").Text);
+        Assert.Equal(990u, Move(Id(azimuth)).Speed);
+        Assert.Equal(2000, Rig.Status(Id(azimuth)).CurPosition);
+        Assert.Equal(364000, Borders(Id(azimuth)).RightBorder);
+    }
+
+    [Theory]
     [InlineData("Azimuthposition", "12a", "12", "Please enter only numbers.")]
     [InlineData("ElevationStepSize", "1,5", "1,5", "Please Use '.' instead of ','")]
     [InlineData("btnAziVelo", "2-", "2", "Please enter only numbers.")]
@@ -354,6 +383,27 @@ public class WindowTests : IDisposable
         Assert.Equal(6u, Rig.Status(Id(azimuth)).MvCmdSts);
         Assert.Equal(0, Rig.Status(Id(azimuth)).CurPosition);
         Assert.Equal(364000, Borders(Id(azimuth)).RightBorder);
+    }
+
+    [Theory]
+    [InlineData("AziDelta", "btnAziHome", true)]
+    [InlineData("EleDelta", "btnEleHome", false)]
+    [InlineData("Azimuthposition", "btnMoveTo", true)]
+    [InlineData("ElevationStepSize", "btnEleStepRight", false)]
+    public void A_comma_is_refused_rather_than_read_as_a_thousands_separator(string box, string button, bool azimuth)
+    {
+        Rig.MoveTo(Id(azimuth), 50000);
+        Rig.Login(home, "Service", "<SERVICE_PASSWORD>");
+        if (box.EndsWith("Delta"))
+        {
+            Rig.Click(home, "btngotoSetting");
+        }
+        Assert.Equal(new[] { "Please Use '.' instead of ','" }, Rig.Type(home, box, "1,5"));
+        Assert.Empty(Rig.Click(home, button));
+        Assert.Contains("Input string", Find<Label>(azimuth ? "errorCode_Azi" : "errorCode_Elev").Text);
+        API.command_wait_for_stop(Id(azimuth), 100);
+        Assert.Equal(50000, Rig.Status(Id(azimuth)).CurPosition);
+        Assert.Equal(0, Homing(Id(azimuth)).HomeDelta);
     }
 
     [Theory]
