@@ -22,7 +22,7 @@ namespace _800R_Application
                 // axes comes from that one device.
                 res = ximc.API.get_controller_name(_800R.Limits.elevation_device_id, ref controller_name);
 
-                if (res != ximc.Result.Ok)
+                if (res != ximc.Result.ok)
                 {
                     throw new System.Exception("unable to update Axis name");
                 }
@@ -88,7 +88,7 @@ namespace _800R_Application
 
                         ximc.home_settings_t aziHomeSettings = new ximc.home_settings_t();
                         res = ximc.API.get_home_settings(_800R.Limits.azimuth_device_id, ref aziHomeSettings);
-                        if (res != ximc.Result.Ok)
+                        if (res != ximc.Result.ok)
                         {
                             throw new System.Exception("Unable to retreive azimuth setting");
                         }
@@ -108,7 +108,7 @@ namespace _800R_Application
 
                         ximc.home_settings_t eleHomeSettings = new ximc.home_settings_t();
                         res = ximc.API.get_home_settings(_800R.Limits.elevation_device_id, ref eleHomeSettings);
-                        if (res != ximc.Result.Ok)
+                        if (res != ximc.Result.ok)
                         {
                             throw new System.Exception("Unable to retreive elevation setting");
                         }
@@ -233,7 +233,7 @@ namespace _800R_Application
 
                         ximc.home_settings_t aziHomeSettings = new ximc.home_settings_t();
                         res = ximc.API.get_home_settings(_800R.Limits.azimuth_device_id, ref aziHomeSettings);
-                        if (res != ximc.Result.Ok)
+                        if (res != ximc.Result.ok)
                         {
                             throw new System.Exception("Unable to retreive azimuth setting");
                         }
@@ -247,7 +247,7 @@ namespace _800R_Application
                         }
                         ximc.home_settings_t eleHomeSettings = new ximc.home_settings_t();
                         res = ximc.API.get_home_settings(_800R.Limits.elevation_device_id, ref eleHomeSettings);
-                        if (res != ximc.Result.Ok)
+                        if (res != ximc.Result.ok)
                         {
                             throw new System.Exception("Unable to retreive elevation setting");
                         }
@@ -458,7 +458,7 @@ namespace _800R_Application
                 this.AutoSize = true;
 
                 res = ximc.API.get_move_settings(_800R.Limits.azimuth_device_id, ref aziMoveSettings);
-                if (res != ximc.Result.Ok)
+                if (res != ximc.Result.ok)
                 {
                     throw new System.Exception("Retreiving azimuth settings failed");
                 }
@@ -473,7 +473,7 @@ namespace _800R_Application
                 btnAziStepSize.Text = AzimuthStepSize.Text;
 
                 res = ximc.API.get_move_settings(_800R.Limits.elevation_device_id, ref eleMoveSettings);
-                if (res != ximc.Result.Ok)
+                if (res != ximc.Result.ok)
                 {
                     throw new System.Exception("Retreiving elevation settings failed");
                 }
@@ -485,7 +485,7 @@ namespace _800R_Application
                 ximc.edges_settings_t eleBoder = new ximc.edges_settings_t();
                 res = ximc.API.get_edges_settings(_800R.Limits.elevation_device_id, ref eleBoder);
 
-                if (res != ximc.Result.Ok)
+                if (res != ximc.Result.ok)
                 {
                     throw new System.Exception("Unable to set border parameters for elevation axis");
                 }
@@ -493,7 +493,7 @@ namespace _800R_Application
                 ximc.edges_settings_t aziBorder = new ximc.edges_settings_t();
                 res = ximc.API.get_edges_settings(_800R.Limits.azimuth_device_id, ref aziBorder);
 
-                if (res != ximc.Result.Ok)
+                if (res != ximc.Result.ok)
                 {
                     throw new System.Exception("Unable to set border parameters for azimuth axis");
                 }
@@ -586,7 +586,7 @@ namespace _800R_Application
 
                     // The third argument, 0, is passed as the sub-step part of the target.
                     res = ximc.API.command_move(_800R.Limits.azimuth_device_id, Position, 0);
-                    if (res != ximc.Result.Ok)
+                    if (res != ximc.Result.ok)
                     {
                         throw new System.Exception("Unable to move azimuth axis");
                     }
@@ -621,7 +621,7 @@ namespace _800R_Application
                 {
                     Position = int.Parse((float.Parse(ElevationPosition.Text) * 2000).ToString());
                     res = ximc.API.command_move(_800R.Limits.elevation_device_id, Position, 0);
-                    if (res != ximc.Result.Ok)
+                    if (res != ximc.Result.ok)
                     {
                         throw new System.Exception("Unable to move elevation axis");
                     }
@@ -658,7 +658,7 @@ namespace _800R_Application
             {
                 MessageBox.Show("Check Errorlog.txt for common errors", "Note");
                 res = ximc.API.command_stop(_800R.Limits.azimuth_device_id);
-                if (res != ximc.Result.Ok)
+                if (res != ximc.Result.ok)
                 {
                     throw new System.Exception("Unable to stop the azimuth axis");
                 }
@@ -689,7 +689,7 @@ namespace _800R_Application
             try
             {
                 res = ximc.API.command_stop(_800R.Limits.elevation_device_id);
-                if (res != ximc.Result.Ok)
+                if (res != ximc.Result.ok)
                 {
                     throw new System.Exception("unable to stop elevation axis");
                 }
@@ -725,7 +725,7 @@ namespace _800R_Application
             try
             {
                 res = ximc.API.command_stop(_800R.Limits.azimuth_device_id);
-                if (res != ximc.Result.Ok)
+                if (res != ximc.Result.ok)
                 {
                     throw new System.Exception("Unable to stop azimuth axis");
                 }
@@ -747,7 +747,7 @@ namespace _800R_Application
             try
             {
                 res = ximc.API.command_stop(_800R.Limits.elevation_device_id);
-                if (res != ximc.Result.Ok)
+                if (res != ximc.Result.ok)
                 {
                     throw new System.Exception("Unable to stop elevation axis");
                 }
@@ -782,7 +782,7 @@ namespace _800R_Application
                 if (btnAziLeftMove.Checked == true)
                 {
                     res = ximc.API.command_left(_800R.Limits.azimuth_device_id);
-                    if (res != ximc.Result.Ok)
+                    if (res != ximc.Result.ok)
                     {
                         throw new System.Exception("Unable to move azimuth axis");
                     }
@@ -790,7 +790,7 @@ namespace _800R_Application
                 else
                 {
                     res = ximc.API.command_stop(_800R.Limits.azimuth_device_id);
-                    if (res != ximc.Result.Ok)
+                    if (res != ximc.Result.ok)
                     {
                         throw new System.Exception("Unable to stop azimuth axis ");
                     }
@@ -823,7 +823,7 @@ namespace _800R_Application
                 if (btnAziRightMove.Checked == true)
                 {
                     res = ximc.API.command_right(_800R.Limits.azimuth_device_id);
-                    if (res != ximc.Result.Ok)
+                    if (res != ximc.Result.ok)
                     {
                         throw new System.Exception("Unable to move azimuth axis");
                     }
@@ -831,7 +831,7 @@ namespace _800R_Application
                 else
                 {
                     res = ximc.API.command_stop(_800R.Limits.azimuth_device_id);
-                    if (res != ximc.Result.Ok)
+                    if (res != ximc.Result.ok)
                     {
                         throw new System.Exception("Unable to stop azimuth axis");
                     }
@@ -863,7 +863,7 @@ namespace _800R_Application
                 if (btnEleLeftMove.Checked == true)
                 {
                     res = ximc.API.command_left(_800R.Limits.elevation_device_id);
-                    if (res != ximc.Result.Ok)
+                    if (res != ximc.Result.ok)
                     {
                         throw new System.Exception("Unable to move elevation axis");
                     }
@@ -871,7 +871,7 @@ namespace _800R_Application
                 else
                 {
                     res = ximc.API.command_stop(_800R.Limits.elevation_device_id);
-                    if (res != ximc.Result.Ok)
+                    if (res != ximc.Result.ok)
                     {
                         throw new System.Exception("unable to stop elevation axis ");
                     }

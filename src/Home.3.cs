@@ -22,7 +22,7 @@ namespace _800R_Application
                 {
 
                     res = ximc.API.command_right(_800R.Limits.elevation_device_id);
-                    if (res != ximc.Result.Ok)
+                    if (res != ximc.Result.ok)
                     {
                         throw new Exception("Unable to elevation axis ");
                     }
@@ -31,7 +31,7 @@ namespace _800R_Application
                 else
                 {
                     res = ximc.API.command_stop(_800R.Limits.elevation_device_id);
-                    if (res != ximc.Result.Ok)
+                    if (res != ximc.Result.ok)
                     {
                         throw new Exception("Unable to elevation axis ");
                     }
@@ -337,7 +337,7 @@ namespace _800R_Application
 
                          res = ximc.API.set_move_settings(_800R.Limits.elevation_device_id, ref ms);
 
-                         if (res != ximc.Result.Ok)
+                         if (res != ximc.Result.ok)
                          {
                              throw new Exception("Unable to set user setting");
                          }
@@ -351,7 +351,7 @@ namespace _800R_Application
 
                          res = ximc.API.get_move_settings(_800R.Limits.elevation_device_id, ref ms1);
 
-                         if (res != ximc.Result.Ok)
+                         if (res != ximc.Result.ok)
                          {
                              throw new Exception("Unable to retreive the  user setting ");
                          }
@@ -373,7 +373,7 @@ namespace _800R_Application
                          // here and the write below, so the shifted value is in the units it was
                          // read in.
                          res = ximc.API.get_position_calb(_800R.Limits.elevation_device_id, ref pos_c, ref cal);
-                         if (res != ximc.Result.Ok)
+                         if (res != ximc.Result.ok)
                          {
                              throw new Exception("Unable to get positional settings setting ");
                          }
@@ -398,7 +398,7 @@ namespace _800R_Application
 
             res = ximc.API.set_position_calb(_800R.Limits.elevation_device_id, ref c, ref cal1);
 
-            if (res != ximc.Result.Ok)
+            if (res != ximc.Result.ok)
             {
                 throw new Exception("Unable to set positional settings setting ");
             }
@@ -414,7 +414,7 @@ namespace _800R_Application
 
             res = ximc.API.set_edges_settings(_800R.Limits.elevation_device_id, ref ed);
 
-            if (res != ximc.Result.Ok)
+            if (res != ximc.Result.ok)
             {
                 throw new Exception("Unable to set border parameters for elevation axis");
             }
@@ -509,7 +509,7 @@ namespace _800R_Application
 
                             res = ximc.API.set_move_settings(_800R.Limits.azimuth_device_id, ref ms);
 
-                            if (res != ximc.Result.Ok)
+                            if (res != ximc.Result.ok)
                             {
                                 throw new Exception("Unable to set user setting");
                             }
@@ -521,7 +521,7 @@ namespace _800R_Application
 
                             res = ximc.API.get_move_settings(_800R.Limits.azimuth_device_id, ref ms1);
 
-                            if (res != ximc.Result.Ok)
+                            if (res != ximc.Result.ok)
                             {
                                 throw new Exception("Unable to retreive user setting");
                             }
@@ -536,7 +536,7 @@ namespace _800R_Application
                             cal.MicrostepMode = 9;
                             cal.A = 1.00;
                             res = ximc.API.get_position_calb(_800R.Limits.azimuth_device_id, ref pos_c, ref cal);
-                            if (res != ximc.Result.Ok)
+                            if (res != ximc.Result.ok)
                             {
                                 throw new Exception("Unable to get positional settings setting ");
                             }
@@ -553,7 +553,7 @@ namespace _800R_Application
 
                             res = ximc.API.set_position_calb(_800R.Limits.azimuth_device_id, ref c, ref cal);
 
-                            if (res != ximc.Result.Ok)
+                            if (res != ximc.Result.ok)
                             {
                                 throw new Exception("Unable to set positional settings setting ");
                             }
@@ -567,7 +567,7 @@ namespace _800R_Application
 
                             res = ximc.API.set_edges_settings(_800R.Limits.azimuth_device_id, ref ed);
 
-                            if (res != ximc.Result.Ok)
+                            if (res != ximc.Result.ok)
                             {
                                 throw new Exception("Unable to set border parameters for elevation axis");
                             }
@@ -668,7 +668,7 @@ namespace _800R_Application
                     res = ximc.API.get_status(_800R.Limits.elevation_device_id, ref status);
 
 
-                    if (res != ximc.Result.Ok)
+                    if (res != ximc.Result.ok)
                     {
                         throw new Exception("Unable to update elevation status");
                     }
@@ -689,7 +689,7 @@ namespace _800R_Application
                     // the microstep part.
                     res = ximc.API.command_move(_800R.Limits.elevation_device_id, (int)result1, 0);
 
-                    if (res != ximc.Result.Ok)
+                    if (res != ximc.Result.ok)
                     {
                         throw new Exception("Unable to move elevation axis");
                     }
@@ -748,7 +748,7 @@ namespace _800R_Application
                     res = ximc.API.get_status(_800R.Limits.elevation_device_id, ref status);
 
 
-                    if (res != ximc.Result.Ok)
+                    if (res != ximc.Result.ok)
                     {
                         throw new Exception("Unable to update elevation axis");
                     }
@@ -764,7 +764,7 @@ namespace _800R_Application
 
                     res = ximc.API.command_move(_800R.Limits.elevation_device_id, (int)result1, 0);
 
-                    if (res != ximc.Result.Ok)
+                    if (res != ximc.Result.ok)
                     {
                         throw new Exception("Unable to move elevation axis");
                     }
@@ -822,7 +822,7 @@ namespace _800R_Application
                     res = ximc.API.get_status(_800R.Limits.azimuth_device_id, ref status);
 
 
-                    if (res != ximc.Result.Ok)
+                    if (res != ximc.Result.ok)
                     {
                         throw new Exception("Unable to update azimuth axis");
                     }
@@ -837,7 +837,7 @@ namespace _800R_Application
 
                     res = ximc.API.command_move(_800R.Limits.azimuth_device_id, (int)result1, 0);
 
-                    if (res != ximc.Result.Ok)
+                    if (res != ximc.Result.ok)
                     {
                         throw new Exception("Unable to move azimuth axis");
                     }
@@ -896,7 +896,7 @@ namespace _800R_Application
                     res = ximc.API.get_status(_800R.Limits.azimuth_device_id, ref status);
 
 
-                    if (res != ximc.Result.Ok)
+                    if (res != ximc.Result.ok)
                     {
                         throw new Exception("Unable to update azimuth axis status");
                     }
@@ -910,7 +910,7 @@ namespace _800R_Application
 
                     res = ximc.API.command_move(_800R.Limits.azimuth_device_id, (int)result1, 0);
 
-                    if (res != ximc.Result.Ok)
+                    if (res != ximc.Result.ok)
                     {
                         throw new Exception("Unable to move azimuth axis");
                     }

@@ -43,7 +43,7 @@ namespace _800R_Application._800R
                         deviceid[i] = API.open_device(devicename[i]);
                         res = API.get_controller_name(deviceid[i], ref cn[i]);
 
-                        if( res != Result.Ok)
+                        if( res != Result.ok)
                         {
                             throw new Exception("Error in obtaining controller name");
                         }
@@ -195,7 +195,7 @@ namespace _800R_Application._800R
             try
             {
                 res = API.close_device(ref device);
-                if (res != Result.Ok)
+                if (res != Result.ok)
                 {
                     throw new Exception("Error: " + res.ToString());
                 }

@@ -15,7 +15,6 @@ namespace ximc
     public enum Result
     {
         ok = 0,
-        Ok = 0,
         error = -1
     }
 
