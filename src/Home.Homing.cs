@@ -108,7 +108,7 @@ namespace _800R_Application
                 try
                 {
                     float Azi_delta;
-                    int return_value = 0;
+                    int degrees = 0;
 
                     if (value == "")
                     {
@@ -142,8 +142,8 @@ namespace _800R_Application
                     // fraction is dropped. For example, 150000 / 2000 gives 75. The axis is first
                     // driven to 240000 (120 units) only when it reads below 90. Otherwise homing
                     // starts from where the axis stands.
-                    return_value = return_value + (status.CurPosition) / 2000;
-                    if (return_value < 90)
+                    degrees = degrees + (status.CurPosition) / 2000;
+                    if (degrees < 90)
                     {
                         // Waiting for any earlier motion to finish before command_move keeps the
                         // new target from being issued while the axis is still moving.
@@ -250,7 +250,7 @@ namespace _800R_Application
             try
             {
                 float Ele_delta;
-                int return_value = 0;
+                int degrees = 0;
                 if (value == "")
                 {
                     value = "0";
@@ -275,15 +275,15 @@ namespace _800R_Application
                     throw new Exception("Unable to update azimuth axis status");
                 }
 
-                // return_value here is the same integer-divided reading as on the azimuth side.
+                // degrees here is the same integer-divided reading as on the azimuth side.
                 // For example, -200000 / 2000 gives -100, which skips the pre-move.
-                return_value = return_value + (status.CurPosition) / 2000;
+                degrees = degrees + (status.CurPosition) / 2000;
                 if (res != Result.ok)
                 {
                     throw new Exception("Unable to update elevation axis status");
                 }
 
-                if (return_value > -90)
+                if (degrees > -90)
                 {
                     res = API.command_wait_for_stop(Limits.elevation_device_id, 100);
                     if (res != Result.ok)

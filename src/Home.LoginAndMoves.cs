@@ -482,8 +482,8 @@ namespace _800R_Application
                 btnEleDece.Text = (eleMoveSettings.Decel * 6).ToString();
                 btnEleStep.Text = ElevationStepSize.Text;
 
-                ximc.edges_settings_t eleBoder = new ximc.edges_settings_t();
-                res = ximc.API.get_edges_settings(_800R.Limits.elevation_device_id, ref eleBoder);
+                ximc.edges_settings_t eleBorder = new ximc.edges_settings_t();
+                res = ximc.API.get_edges_settings(_800R.Limits.elevation_device_id, ref eleBorder);
 
                 if (res != ximc.Result.ok)
                 {
@@ -501,11 +501,11 @@ namespace _800R_Application
                 // The offset is updated only when border flags are set and the right border
                 // differs from 364000 (182 degrees at 2000 steps per degree). Otherwise the
                 // previous offset stays in Limits.
-                if ((eleBoder.BorderFlags != 0) && (eleBoder.RightBorder != 360000 + 4000))
+                if ((eleBorder.BorderFlags != 0) && (eleBorder.RightBorder != 360000 + 4000))
                 {
                     // Integer division gives whole degrees of offset. A right border of 374000
                     // gives (374000 - 364000) / 2000 = 5, and 365000 gives 0.
-                    _800R.Limits.elevation_last_offset = (eleBoder.RightBorder - (364000)) / 2000;
+                    _800R.Limits.elevation_last_offset = (eleBorder.RightBorder - (364000)) / 2000;
                 }
 
                 if ((aziBorder.BorderFlags != 0) && (aziBorder.RightBorder != 360000 + 4000))

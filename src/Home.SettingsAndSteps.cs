@@ -683,11 +683,11 @@ namespace _800R_Application
                     // step is subtracted. For example, CurPosition 3990 rounds to 4000, and a step
                     // of 1.5 targets 1000. decimal.Round rounds halves to even, so 1.5 becomes 2
                     // and 2.5 becomes 2.
-                    decimal result1 = decimal.Round(((decimal)status.CurPosition) / 2000) * 2000 - ((decimal.Parse(ElevationStepSize.Text)) * 2000);
+                    decimal target = decimal.Round(((decimal)status.CurPosition) / 2000) * 2000 - ((decimal.Parse(ElevationStepSize.Text)) * 2000);
 
                     // The target is truncated to int for command_move. The second argument, 0, is
                     // the microstep part.
-                    res = ximc.API.command_move(_800R.Limits.elevation_device_id, (int)result1, 0);
+                    res = ximc.API.command_move(_800R.Limits.elevation_device_id, (int)target, 0);
 
                     if (res != ximc.Result.ok)
                     {
@@ -760,9 +760,9 @@ namespace _800R_Application
 
                     // Same snapping as the left step, but the step is added. For example, 4000
                     // plus a step of 0.5 targets 5000.
-                    decimal result1 = (decimal.Round(((decimal)status.CurPosition) / 2000) * 2000) + ((decimal.Parse(ElevationStepSize.Text)) * 2000);
+                    decimal target = (decimal.Round(((decimal)status.CurPosition) / 2000) * 2000) + ((decimal.Parse(ElevationStepSize.Text)) * 2000);
 
-                    res = ximc.API.command_move(_800R.Limits.elevation_device_id, (int)result1, 0);
+                    res = ximc.API.command_move(_800R.Limits.elevation_device_id, (int)target, 0);
 
                     if (res != ximc.Result.ok)
                     {
@@ -833,9 +833,9 @@ namespace _800R_Application
 
                     // Azimuth right step: the position is rounded to a multiple of 2000, then step
                     // × 2000 is added.
-                    decimal result1 = (decimal.Round(((decimal)status.CurPosition) / 2000) * 2000) + ((decimal.Parse(AzimuthStepSize.Text)) * 2000);
+                    decimal target = (decimal.Round(((decimal)status.CurPosition) / 2000) * 2000) + ((decimal.Parse(AzimuthStepSize.Text)) * 2000);
 
-                    res = ximc.API.command_move(_800R.Limits.azimuth_device_id, (int)result1, 0);
+                    res = ximc.API.command_move(_800R.Limits.azimuth_device_id, (int)target, 0);
 
                     if (res != ximc.Result.ok)
                     {
@@ -906,9 +906,9 @@ namespace _800R_Application
 
                     // Azimuth left step: the position is rounded to a multiple of 2000, then step
                     // × 2000 is subtracted.
-                    decimal result1 = decimal.Round(((decimal)status.CurPosition) / 2000) * 2000 - ((decimal.Parse(AzimuthStepSize.Text)) * 2000);
+                    decimal target = decimal.Round(((decimal)status.CurPosition) / 2000) * 2000 - ((decimal.Parse(AzimuthStepSize.Text)) * 2000);
 
-                    res = ximc.API.command_move(_800R.Limits.azimuth_device_id, (int)result1, 0);
+                    res = ximc.API.command_move(_800R.Limits.azimuth_device_id, (int)target, 0);
 
                     if (res != ximc.Result.ok)
                     {

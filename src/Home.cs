@@ -184,7 +184,7 @@ namespace _800R_Application
         /// Splash thread that shows the connecting dialog while controller() probes the devices; it
         /// is aborted at the end of controller() once probing has finished or failed.
         /// </summary>
-        Thread thread = new Thread(show);
+        Thread splashThread = new Thread(show);
         /// <summary>
         /// Startup order matters: controls must exist before controller() touches them, and the
         /// timer starts only after connection so the first tick finds both device ids set. If
@@ -222,8 +222,8 @@ namespace _800R_Application
 
         public static void show()
         {
-            Connecting splashScrren = new Connecting();
-            splashScrren.ShowDialog();
+            Connecting splashScreen = new Connecting();
+            splashScreen.ShowDialog();
         }
         /// <summary>
         /// Starts the splash, starts the TCP/IP server, then loops until both motors are found or
@@ -235,9 +235,9 @@ namespace _800R_Application
         {
             try
             {
-                thread.Start();
+                splashThread.Start();
                 DialogResult diagbox;
-                MessageBoxButtons msg = MessageBoxButtons.RetryCancel;
+                MessageBoxButtons buttons = MessageBoxButtons.RetryCancel;
                 // A busy port is only reported; startup carries on, and the server indicator in
                 // cyclicUpdate shows it as offline.
                 if (TcpipListener.StartServer(_800R.Limits.port_number).Contains("Change port"))
@@ -255,7 +255,7 @@ namespace _800R_Application
                     s = Connect.establish();
                     if(s.Contains("Invalid"))
                     {
-                        diagbox = MessageBox.Show("The axis names is not valid. It is recommended to use default Axis name/Serial No. \n"+s, "Warning", msg);
+                        diagbox = MessageBox.Show("The axis names is not valid. It is recommended to use default Axis name/Serial No. \n"+s, "Warning", buttons);
                         
                         if (diagbox == DialogResult.Retry)
                         {
@@ -268,7 +268,7 @@ namespace _800R_Application
                     }   
                     if(s.Contains("Controller"))
                     {
-                        diagbox = MessageBox.Show("Please connect the controller", "Warning", msg);
+                        diagbox = MessageBox.Show("Please connect the controller", "Warning", buttons);
                         if (diagbox == DialogResult.Retry)
                         {
                             continue;
@@ -280,7 +280,7 @@ namespace _800R_Application
                     }
                     if(s.Contains("motor"))
                     {
-                        diagbox = MessageBox.Show("Only one motor is detected. Please connect both the motors to the controller", "Warning", msg);
+                        diagbox = MessageBox.Show("Only one motor is detected. Please connect both the motors to the controller", "Warning", buttons);
                         if (diagbox == DialogResult.Retry)
                         {
                             continue;
@@ -376,7 +376,7 @@ namespace _800R_Application
 
             // Runs on both success and non-fatal failure to close the splash thread. The "No
             // device found" path never reaches this line, because the process has already exited.
-            thread.Abort();
+            splashThread.Abort();
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace _800R_Application
                 ElevationStepSize.Text = _800R.Limits.ele_PRES_stepsize.ToString();
 
                 // get and set position for azimuth
-                ximc.get_position_calb_t read_pos = default(ximc.get_position_calb_t);
+                ximc.get_position_calb_t azi_read_pos = default(ximc.get_position_calb_t);
                 // This calibration is also used to read the elevation position further down.
                 ximc.calibration_t calb = new ximc.calibration_t();
                 // Both positions are read and written through this calibration, and a second one
@@ -36,18 +36,18 @@ namespace _800R_Application
                 // positions read and positions written will disagree.
                 calb.MicrostepMode = 9;
                 calb.A = 1;
-                this.res = ximc.API.get_position_calb(_800R.Limits.azimuth_device_id, ref read_pos, ref calb);
+                this.res = ximc.API.get_position_calb(_800R.Limits.azimuth_device_id, ref azi_read_pos, ref calb);
                 if (this.res != ximc.Result.ok)
                 {
                     throw new Exception("Unable to get positional settings setting ");
                 }
-                ximc.set_position_calb_t setpos = new ximc.set_position_calb_t();
+                ximc.set_position_calb_t azi_setpos = new ximc.set_position_calb_t();
                 // Subtracting the stored offset times 2000 moves the zero point back by that
                 // offset, so the axis reads relative to its original origin. For example, an
                 // offset of 3 shifts both the encoder and step positions down by 6000.
-                setpos.EncPosition = read_pos.EncPosition - ((long)_800R.Limits.azimuth_last_offset * 2000);
-                setpos.Position = (float)read_pos.Position - ((float)_800R.Limits.azimuth_last_offset * 2000);
-                this.res = ximc.API.set_position_calb(_800R.Limits.azimuth_device_id, ref setpos, ref calb);
+                azi_setpos.EncPosition = azi_read_pos.EncPosition - ((long)_800R.Limits.azimuth_last_offset * 2000);
+                azi_setpos.Position = (float)azi_read_pos.Position - ((float)_800R.Limits.azimuth_last_offset * 2000);
+                this.res = ximc.API.set_position_calb(_800R.Limits.azimuth_device_id, ref azi_setpos, ref calb);
                 if (this.res != ximc.Result.ok)
                 {
                     throw new Exception("Unable to set positional settings setting ");
@@ -70,21 +70,21 @@ namespace _800R_Application
                 {
                     throw new Exception("Unable to set border parameters for elevation axis");
                 }
-                ximc.get_position_calb_t read_pos2 = default(ximc.get_position_calb_t);
-                this.res = ximc.API.get_position_calb(_800R.Limits.elevation_device_id, ref read_pos2, ref calb);
+                ximc.get_position_calb_t ele_read_pos = default(ximc.get_position_calb_t);
+                this.res = ximc.API.get_position_calb(_800R.Limits.elevation_device_id, ref ele_read_pos, ref calb);
                 if (this.res != ximc.Result.ok)
                 {
                     throw new Exception("Unable to get positional settings setting ");
                 }
-                ximc.set_position_calb_t setpos1 = new ximc.set_position_calb_t();
+                ximc.set_position_calb_t ele_setpos = new ximc.set_position_calb_t();
                 // This is the same zero shift as for azimuth, with the elevation offset. An offset
                 // of -2 raises the positions by 4000.
-                setpos1.EncPosition = read_pos2.EncPosition - ((long)_800R.Limits.elevation_last_offset * 2000);
-                setpos1.Position = (float)read_pos2.Position - ((float)_800R.Limits.elevation_last_offset * 2000);
+                ele_setpos.EncPosition = ele_read_pos.EncPosition - ((long)_800R.Limits.elevation_last_offset * 2000);
+                ele_setpos.Position = (float)ele_read_pos.Position - ((float)_800R.Limits.elevation_last_offset * 2000);
                 ximc.calibration_t calb3 = new ximc.calibration_t();
                 calb3.MicrostepMode = 9;
                 calb3.A = 1;
-                this.res = ximc.API.set_position_calb(_800R.Limits.elevation_device_id, ref setpos1, ref calb3);
+                this.res = ximc.API.set_position_calb(_800R.Limits.elevation_device_id, ref ele_setpos, ref calb3);
                 if (this.res != ximc.Result.ok)
                 {
                     throw new Exception("Unable to set positional settings setting ");
@@ -340,63 +340,63 @@ namespace _800R_Application
         {
             try
             {
-                ximc.controller_name_t controller_name = new ximc.controller_name_t();
-                this.res = ximc.API.get_controller_name(_800R.Limits.azimuth_device_id, ref controller_name);
+                ximc.controller_name_t azi_controller_name = new ximc.controller_name_t();
+                this.res = ximc.API.get_controller_name(_800R.Limits.azimuth_device_id, ref azi_controller_name);
                 if (this.res != ximc.Result.ok)
                 {
                     throw new Exception("Unable to retreive axis name");
                 }
-                ximc.controller_name_t controller_name1 = new ximc.controller_name_t();
-                this.res = ximc.API.get_controller_name(_800R.Limits.elevation_device_id, ref controller_name1);
+                ximc.controller_name_t ele_controller_name = new ximc.controller_name_t();
+                this.res = ximc.API.get_controller_name(_800R.Limits.elevation_device_id, ref ele_controller_name);
                 if (this.res != ximc.Result.ok)
                 {
                     throw new Exception("Unable to retreive axis name");
                 }
-                ximc.home_settings_t Home_settings = new ximc.home_settings_t();
-                this.res = ximc.API.get_home_settings(_800R.Limits.azimuth_device_id, ref Home_settings);
+                ximc.home_settings_t azi_home_settings = new ximc.home_settings_t();
+                this.res = ximc.API.get_home_settings(_800R.Limits.azimuth_device_id, ref azi_home_settings);
                 if (this.res != ximc.Result.ok)
                 {
                     throw new Exception("Unable to get azimuth home parameter");
                 }
-                ximc.home_settings_t Home_settings2 = new ximc.home_settings_t();
-                this.res = ximc.API.get_home_settings(_800R.Limits.elevation_device_id, ref Home_settings2);
+                ximc.home_settings_t ele_home_settings = new ximc.home_settings_t();
+                this.res = ximc.API.get_home_settings(_800R.Limits.elevation_device_id, ref ele_home_settings);
                 if (this.res != ximc.Result.ok)
                 {
                     throw new Exception("Unable to retreive home setting for elevation");
                 }
-                String value_zero_ele;
-                if (Home_settings.HomeDelta.ToString().Contains("-"))
+                String azi_stand_off;
+                if (azi_home_settings.HomeDelta.ToString().Contains("-"))
                 {
                     string neg = "-";
                     // The sign is removed from the text and added back in front, so the division
                     // by 2000 works on the magnitude only. For example, -7000 is shown as "-3.5".
                     // The summary labels this result in degrees.
-                    float new_value = float.Parse(Home_settings.HomeDelta.ToString().Trim(new char[] { '-' })) / 2000;
-                    value_zero_ele = neg + new_value;
+                    float new_value = float.Parse(azi_home_settings.HomeDelta.ToString().Trim(new char[] { '-' })) / 2000;
+                    azi_stand_off = neg + new_value;
                 }
                 else
                 {
                     // A non-negative delta is divided directly. For example, 4000 is shown as "2".
-                    value_zero_ele = (Home_settings.HomeDelta / 2000f).ToString();
+                    azi_stand_off = (azi_home_settings.HomeDelta / 2000f).ToString();
                 }
 
-                String value_zero_new;
-                if (Home_settings2.HomeDelta.ToString().Contains("-"))
+                String ele_stand_off;
+                if (ele_home_settings.HomeDelta.ToString().Contains("-"))
                 {
                     string neg = "-";
-                    float new_value = float.Parse(Home_settings2.HomeDelta.ToString().Trim(new char[] { '-' })) / 2000;
-                    value_zero_new = neg + new_value;
+                    float new_value = float.Parse(ele_home_settings.HomeDelta.ToString().Trim(new char[] { '-' })) / 2000;
+                    ele_stand_off = neg + new_value;
                 }
                 else
                 {
-                    value_zero_new = (Home_settings2.HomeDelta / 2000f).ToString();
+                    ele_stand_off = (ele_home_settings.HomeDelta / 2000f).ToString();
                 }
                 // The two names and offsets are read from separate controllers. Any single read
                 // that fails skips the whole dialog.
-                System.Windows.Forms.MessageBox.Show("\tElevation\t\t\t:\t" + controller_name1.ControllerName.ToString() + "\n" +
-                                                            "\tAzimuth\t\t\t:\t" + controller_name.ControllerName.ToString() + "\n" +
-                                                            "\tElevation stand-off value\t:\t" + value_zero_new + " ° \n" +
-                                                            "\tAzimuth stand-off value\t:\t" + value_zero_ele + " ° ", "Summary");
+                System.Windows.Forms.MessageBox.Show("\tElevation\t\t\t:\t" + ele_controller_name.ControllerName.ToString() + "\n" +
+                                                            "\tAzimuth\t\t\t:\t" + azi_controller_name.ControllerName.ToString() + "\n" +
+                                                            "\tElevation stand-off value\t:\t" + ele_stand_off + " ° \n" +
+                                                            "\tAzimuth stand-off value\t:\t" + azi_stand_off + " ° ", "Summary");
             }
             catch (System.Exception ex)
             {

@@ -17,9 +17,9 @@ namespace _800R_Application._800R
             try
             {
                 IntPtr devEnum;
-                string uri = "addr=192.168.1.1,172.16.2.3";
+                string hints = "addr=192.168.1.1,172.16.2.3";
 
-                devEnum = API.enumerate_devices(API.ENUMERATE_PROBE, uri);
+                devEnum = API.enumerate_devices(API.ENUMERATE_PROBE, hints);
 
                 int deviceCount = API.get_device_count(devEnum);
 

@@ -24,13 +24,13 @@ namespace _800R_Application._800R
         {
            
             ximc.status_t my_status = new ximc.status_t();
-            int elevation_Tries = 0;
-            int azimuth_Tries = 0;
+            int elevation_degrees = 0;
+            int azimuth_degrees = 0;
             //arguments for device commands
             string azimuth_result;
             string elevation_result;
-            string value_holder;
-            string elevation_value_holder;
+            string azimuth_moving;
+            string elevation_moving;
 
             float offset_holder=0;
 
@@ -38,16 +38,16 @@ namespace _800R_Application._800R
             char[] separator = new char[] { ' ', ':'};
             //parsed version of the request
             ximc.controller_name_t controller_name = new ximc.controller_name_t();
-            string HexEncodedString;
+            string serial_number;
             int n;
            
             ximc.move_settings_t move_settings_azimuth = new ximc.move_settings_t();
             ximc.move_settings_t move_settings_elevation = new ximc.move_settings_t();
 
-            ximc.move_settings_t move_Settings_holder1 = new ximc.move_settings_t();
-            ximc.move_settings_t move_Settings_holder2 = new ximc.move_settings_t();
+            ximc.move_settings_t preset_azimuth = new ximc.move_settings_t();
+            ximc.move_settings_t preset_elevation = new ximc.move_settings_t();
 
-            ximc.home_settings_t home_settings_elevation;
+            ximc.home_settings_t home_settings;
 
             //holds the position settings
 
@@ -99,7 +99,7 @@ namespace _800R_Application._800R
                     {
                         // This first parse only checks that the value is numeric; it throws on bad
                         // input and its result is replaced just below.
-                        value = int.Parse(decimal.Truncate(decimal.Parse(commandtokens[4], CultureInfo.InvariantCulture)).ToString());
+                        target = int.Parse(decimal.Truncate(decimal.Parse(commandtokens[4], CultureInfo.InvariantCulture)).ToString());
 
                         //ensures that the value is in the right format
                         System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
@@ -108,11 +108,11 @@ namespace _800R_Application._800R
                         // product such as 0.0001*2000=0.2 does not parse as an int and throws.
                         if (data.Contains("-"))
                         {
-                            value = int.Parse("-"+(float.Parse(commandtokens[4].Trim('-')) *2000));
+                            target = int.Parse("-"+(float.Parse(commandtokens[4].Trim('-')) *2000));
                         }
                         else
                         {
-                            value = int.Parse((float.Parse(commandtokens[4].Trim('-')) * 2000).ToString());
+                            target = int.Parse((float.Parse(commandtokens[4].Trim('-')) * 2000).ToString());
                         }
 
                         //based on the value
@@ -121,8 +121,8 @@ namespace _800R_Application._800R
                         {
                             // The target must lie strictly inside ±181 degrees, shifted by the
                             // current offset. With offset 10 the allowed window is -171..191
-                            // degrees, that is -342000 < value < 382000.
-                            if ( value >= (362000+Limits.azimuth_last_offset*2000) || value <= (-362000+Limits.azimuth_last_offset*2000))
+                            // degrees, that is -342000 < target < 382000.
+                            if ( target >= (362000+Limits.azimuth_last_offset*2000) || target <= (-362000+Limits.azimuth_last_offset*2000))
                             {
                                 azimuth_error = true;
                                 return "0";
@@ -130,21 +130,21 @@ namespace _800R_Application._800R
                             else
                             {
                                  // Only stores the target; motion starts with CONT:AZIM:STAR.
-                                 azimuthTarget = value;
+                                 azimuthTarget = target;
                                  return "1";
                             }
                             
                         }
                         else if(data.Contains("ELEV"))
                         {
-                            if ( value >= (362000+Limits.elevation_last_offset*2000) || value <= (-362000+Limits.elevation_last_offset*2000))
+                            if ( target >= (362000+Limits.elevation_last_offset*2000) || target <= (-362000+Limits.elevation_last_offset*2000))
                             {
                                 elevation_error = true;
                                 return "0";
                             }
                             else
                             {
-                                elevationTarget=value;
+                                elevationTarget=target;
                                 return "1";
                             }
 
@@ -169,15 +169,15 @@ namespace _800R_Application._800R
                        throw new Exception ("Error-Unable to retreive Controller name");
                     }
                     
-                    HexEncodedString = null;
+                    serial_number = null;
                     for (n = 0; n <= 5; n = n+1)
                     {
-                        HexEncodedString = controller_name.ControllerName[(controller_name.ControllerName.Length - n - 1)].ToString() + HexEncodedString;
+                        serial_number = controller_name.ControllerName[(controller_name.ControllerName.Length - n - 1)].ToString() + serial_number;
                     }
                     // The identity string ends with the last six characters of the elevation
                     // controller name buffer, which may include trailing NULs when the name is
                     // shorter than the buffer.
-                    return "Bellefen&Prisator,CATR-P3DR,1534.2820.02/" + HexEncodedString + "," + Limits.Version_No;
+                    return "Bellefen&Prisator,CATR-P3DR,1534.2820.02/" + serial_number + "," + Limits.Version_No;
                
                 }
 
@@ -225,11 +225,11 @@ namespace _800R_Application._800R
 
                         if (my_status.MvCmdSts == 129 || my_status.MvCmdSts == 131 || my_status.MvCmdSts == 132)
                         { 
-                            value_holder = ", 1";
+                            azimuth_moving = ", 1";
                         }
                         else
                         {
-                            value_holder = ", 0";
+                            azimuth_moving = ", 0";
                         }
 
                         // gets the elevation position
@@ -246,15 +246,15 @@ namespace _800R_Application._800R
 
                         if (my_status.MvCmdSts == 129 || my_status.MvCmdSts == 131 || my_status.MvCmdSts == 132)
                         { 
-                            elevation_value_holder = ", 1";
+                            elevation_moving = ", 1";
                         }
                         else
                         {
-                            elevation_value_holder = ", 0";
+                            elevation_moving = ", 0";
                         }
 
                         System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-                        return "AZI, " + azimuth_result + value_holder + ", ELE, " + elevation_result + elevation_value_holder;
+                        return "AZI, " + azimuth_result + azimuth_moving + ", ELE, " + elevation_result + elevation_moving;
                     }
                 
                 }
@@ -328,29 +328,29 @@ namespace _800R_Application._800R
                     //load the preset settings 
                     if (commandtokens[1] == "PRES")
                     {
-                        move_Settings_holder1 = new ximc.move_settings_t();
+                        preset_azimuth = new ximc.move_settings_t();
 
                         // Speed is stored at 33 controller units per command unit and acceleration
                         // at 1/6, the same scaling used by SPE and ACC. For example 30*33=990 and
                         // 9000/6=1500.
-                        move_Settings_holder1.Speed =System.Convert.ToUInt32(Limits.azi_PRES_Velo * 33);
-                        move_Settings_holder1.Accel = System.Convert.ToUInt16(Limits.azi_PRES_Acce /6);
-                        move_Settings_holder1.Decel = System.Convert.ToUInt16(Limits.azi_PRES_Dece / 6);
+                        preset_azimuth.Speed =System.Convert.ToUInt32(Limits.azi_PRES_Velo * 33);
+                        preset_azimuth.Accel = System.Convert.ToUInt16(Limits.azi_PRES_Acce /6);
+                        preset_azimuth.Decel = System.Convert.ToUInt16(Limits.azi_PRES_Dece / 6);
                         //sets the preset settings for the azimuth axis
-                        if (api.set_move_settings(Limits.azimuth_device_id, ref move_Settings_holder1) != ximc.Result.ok)
+                        if (api.set_move_settings(Limits.azimuth_device_id, ref preset_azimuth) != ximc.Result.ok)
                         {
                             // The message names elevation although this call sets the azimuth
                             // axis.
                             throw new Exception(" elevation unable to get move setting ");
                         }
 
-                        move_Settings_holder2 = new ximc.move_settings_t();
+                        preset_elevation = new ximc.move_settings_t();
                         
-                        move_Settings_holder2.Speed = System.Convert.ToUInt32(Limits.ele_PRES_Velo * 33);
-                        move_Settings_holder2.Accel = System.Convert.ToUInt16(Limits.ele_PRES_Acce / 6);
-                        move_Settings_holder2.Decel = System.Convert.ToUInt16(Limits.ele_PRES_Dece / 6);
+                        preset_elevation.Speed = System.Convert.ToUInt32(Limits.ele_PRES_Velo * 33);
+                        preset_elevation.Accel = System.Convert.ToUInt16(Limits.ele_PRES_Acce / 6);
+                        preset_elevation.Decel = System.Convert.ToUInt16(Limits.ele_PRES_Dece / 6);
                         //sets the preset settings for the elevation axis
-                        if (api.set_move_settings(Limits.elevation_device_id, ref move_Settings_holder2) != ximc.Result.ok)
+                        if (api.set_move_settings(Limits.elevation_device_id, ref preset_elevation) != ximc.Result.ok)
                         {
                             throw new Exception(" elevation unable to set move setting ");
                         }
@@ -606,12 +606,12 @@ namespace _800R_Application._800R
                             }
                             // Integer division truncates to whole degrees. The variable starts at
                             // 0, so this is simply the current degree value.
-                            azimuth_Tries = azimuth_Tries + my_status.CurPosition / 2000;
+                            azimuth_degrees = azimuth_degrees + my_status.CurPosition / 2000;
 
 
                             // Below 90 degrees the axis first moves to 240000 steps, which is 120
                             // degrees, before homing.
-                            if (azimuth_Tries < 90)
+                            if (azimuth_degrees < 90)
                             {
                                 //solves a wrong sign error that results if azimuth is less than 90 degrees
 
@@ -631,19 +631,19 @@ namespace _800R_Application._800R
                                 }
                             }
 
-                            home_settings_elevation = new ximc.home_settings_t();
+                            home_settings = new ximc.home_settings_t();
 
                             //sets the home settings 
                             //turned settings to the maximum to avoid jitter during homing phase.
 
-                            home_settings_elevation.HomeDelta = commandtokens.Length == 4 ? setting_value : 0;
-                            home_settings_elevation.FastHome = 30;
+                            home_settings.HomeDelta = commandtokens.Length == 4 ? setting_value : 0;
+                            home_settings.FastHome = 30;
                             // The value is written in decimal; the comment gives it in hex.
-                            home_settings_elevation.HomeFlags = 304; //0 x 130
+                            home_settings.HomeFlags = 304; //0 x 130
 
                             //SENDS THE HOME SETTINGS
 
-                            if (api.set_home_settings(Limits.azimuth_device_id, ref home_settings_elevation) != ximc.Result.ok)
+                            if (api.set_home_settings(Limits.azimuth_device_id, ref home_settings) != ximc.Result.ok)
                             {
                                 throw new Exception(" azimuth setting the home position");
                             }
@@ -879,7 +879,7 @@ namespace _800R_Application._800R
 
 
                             ximc.Result move_status = api.get_status(Limits.elevation_device_id, ref my_status);
-                            elevation_Tries = elevation_Tries + my_status.CurPosition/2000;
+                            elevation_degrees = elevation_degrees + my_status.CurPosition/2000;
 
                             if (move_status != ximc.Result.ok)
                             {
@@ -888,7 +888,7 @@ namespace _800R_Application._800R
 
                             // Above -90 degrees the axis first moves to -240000 steps, which is
                             // -120 degrees, before homing.
-                            if (elevation_Tries > -90)
+                            if (elevation_degrees > -90)
                             {
                                 //solves a wrong sign error that results if elevation is greater than -90 degrees
 
@@ -908,16 +908,16 @@ namespace _800R_Application._800R
                                 }
                             }
 
-                            home_settings_elevation = new ximc.home_settings_t();
+                            home_settings = new ximc.home_settings_t();
 
                             //initialize the values
 
-                            home_settings_elevation.HomeDelta = commandtokens.Length == 4 ? setting_value : 0;
-                            home_settings_elevation.FastHome = 30;
-                            home_settings_elevation.HomeFlags = 304; //0 x 130
+                            home_settings.HomeDelta = commandtokens.Length == 4 ? setting_value : 0;
+                            home_settings.FastHome = 30;
+                            home_settings.HomeFlags = 304; //0 x 130
 
                             //SENDS THE HOME SETTINGS 
-                            if (api.set_home_settings(Limits.elevation_device_id, ref home_settings_elevation) != ximc.Result.ok)
+                            if (api.set_home_settings(Limits.elevation_device_id, ref home_settings) != ximc.Result.ok)
                             {
                                 throw new Exception(" elevation setting the home position");
                             }
@@ -1048,7 +1048,7 @@ namespace _800R_Application._800R
         }
        // variables
         private static int setting_value;
-        private static int value;
+        private static int target;
         private static int azimuthTarget;
         private static int elevationTarget;
         private static bool azimuth_error = false;
