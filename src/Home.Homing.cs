@@ -150,7 +150,7 @@ namespace _800R_Application
                         res = API.command_wait_for_stop(Limits.azimuth_device_id, 100);
                         if (res != Result.ok)
                         {
-                            throw new Exception($"Error in stop_wait_command");
+                            throw new Exception("Error in stop_wait_command");
                         }
 
                         res = API.command_move(Limits.azimuth_device_id, 240000, 0);
@@ -162,7 +162,7 @@ namespace _800R_Application
                         res = API.command_wait_for_stop(Limits.azimuth_device_id, 100);
                         if (res != Result.ok)
                         {
-                            throw new Exception($"Error in stop_wait_command");
+                            throw new Exception("Error in stop_wait_command");
                         }
                     }
 
@@ -172,7 +172,7 @@ namespace _800R_Application
                 home_settings_t home_settings = new home_settings_t();
                 home_settings.HomeDelta = Position;
                 home_settings.FastHome = 30;
-                home_settings.HomeFlags = 304;;
+                home_settings.HomeFlags = 304;
                 res = API.set_home_settings(Limits.azimuth_device_id, ref home_settings);
                 if (res != Result.ok)
                 {
@@ -232,8 +232,7 @@ namespace _800R_Application
                 Ele_error.Visible = true;
                 using (StreamWriter sw = new StreamWriter(Limits.file_path, true))
                 {
-                    string error = "DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() +"\n______________";
-                    sw.WriteLine(error);
+                    sw.WriteLine("DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() +"\n______________");
                 }
             }
     }
@@ -366,8 +365,7 @@ namespace _800R_Application
                 Ele_error.Visible = true;
                 using (StreamWriter sw = new StreamWriter(Limits.file_path, true))
                 {
-                    string error = "DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________";
-                    sw.WriteLine(error);
+                    sw.WriteLine("DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________");
                 }
             }
         }
@@ -429,8 +427,7 @@ namespace _800R_Application
                 Ele_error.Visible = true;
                 using (StreamWriter sw = new StreamWriter(Limits.file_path, true))
                 {
-                    string error = "DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________";
-                    sw.WriteLine(error);
+                    sw.WriteLine("DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________");
                 }
 
             }
@@ -508,8 +505,7 @@ namespace _800R_Application
                 Ele_error.Visible = true;
                 using (StreamWriter sw = new StreamWriter(Limits.file_path, true))
                 {
-                    string error = "DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________";
-                    sw.WriteLine(error);
+                    sw.WriteLine("DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________");
                 }
             }
         }
@@ -620,8 +616,7 @@ namespace _800R_Application
                 Ele_error.Visible = true;
                 using (StreamWriter sw = new StreamWriter(Limits.file_path, true))
                 {
-                    string error = "DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________";
-                    sw.WriteLine(error);
+                    sw.WriteLine("DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________");
                 }
             }
         }
@@ -719,8 +714,7 @@ namespace _800R_Application
                 Ele_error.Visible = true;
                 using (StreamWriter sw = new StreamWriter(Limits.file_path, true))
                 {
-                    string error = "DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________";
-                    sw.WriteLine(error);
+                    sw.WriteLine("DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________");
                 }
 
             }
@@ -750,8 +744,7 @@ namespace _800R_Application
                 Ele_error.Visible = true;
                 using (StreamWriter sw = new StreamWriter(Limits.file_path, true))
                 {
-                    string error = "DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________";
-                    sw.WriteLine(error);
+                    sw.WriteLine("DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________");
                 }
             }
         }
@@ -780,8 +773,7 @@ namespace _800R_Application
                 Ele_error.Visible = true;
                 using (StreamWriter sw = new StreamWriter(Limits.file_path, true))
                 {
-                    string error = "DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________";
-                    sw.WriteLine(error);
+                    sw.WriteLine("DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________");
                 }
             }
         }
@@ -812,8 +804,7 @@ namespace _800R_Application
                 Ele_error.Visible = true;
                 using (StreamWriter sw = new StreamWriter(Limits.file_path, true))
                 {
-                    string error = "DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________";
-                    sw.WriteLine(error);
+                    sw.WriteLine("DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________");
                 }
 
             }
@@ -844,8 +835,7 @@ namespace _800R_Application
                 Ele_error.Visible = true;
                 using (StreamWriter sw = new StreamWriter(Limits.file_path, true))
                 {
-                    string error = "DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________";
-                    sw.WriteLine(error);
+                    sw.WriteLine("DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________");
                 }
             }
         }
@@ -873,8 +863,7 @@ namespace _800R_Application
                 Ele_error.Visible = true;
                 using (StreamWriter sw = new StreamWriter(Limits.file_path, true))
                 {
-                    string error = "DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________";
-                    sw.WriteLine(error);
+                    sw.WriteLine("DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________");
                 }
             }
         }
@@ -904,8 +893,7 @@ namespace _800R_Application
                 Ele_error.Visible = true;
                 using (StreamWriter sw = new StreamWriter(Limits.file_path, true))
                 {
-                    string error = "DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________";
-                    sw.WriteLine(error);
+                    sw.WriteLine("DATE AND TIME\t\t: " + DateTime.Now.ToString() + "\nERROR DESCRIPTION\t: " + x.Message + "\nTRACE(SERVICE PRESONNEL):" + x.StackTrace.ToString() + "\n______________");
                 }
             }
   

@@ -501,14 +501,14 @@ namespace _800R_Application
                 // The offset is updated only when border flags are set and the right border
                 // differs from 364000 (182 degrees at 2000 steps per degree). Otherwise the
                 // previous offset stays in Limits.
-                if ((eleBorder.BorderFlags != 0) && (eleBorder.RightBorder != 360000 + 4000))
+                if ((eleBorder.BorderFlags != 0) && (eleBorder.RightBorder != 364000))
                 {
                     // Integer division gives whole degrees of offset. A right border of 374000
                     // gives (374000 - 364000) / 2000 = 5, and 365000 gives 0.
                     _800R.Limits.elevation_last_offset = (eleBorder.RightBorder - (364000)) / 2000;
                 }
 
-                if ((aziBorder.BorderFlags != 0) && (aziBorder.RightBorder != 360000 + 4000))
+                if ((aziBorder.BorderFlags != 0) && (aziBorder.RightBorder != 364000))
                 {
                     _800R.Limits.azimuth_last_offset = (aziBorder.RightBorder - (364000)) / 2000;
                 }

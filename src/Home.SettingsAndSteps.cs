@@ -390,13 +390,7 @@ namespace _800R_Application
                          c.Position = (pos_c.Position + (float.Parse(txt_elevation_offset.Text) * 2000)) - (_800R.Limits.elevation_last_offset * 2000);
 
                  
-            ximc.calibration_t cal1;
-            cal1 = new ximc.calibration_t();
-
-            cal1.MicrostepMode = 9;
-            cal1.A = 1.00;
-
-            res = ximc.API.set_position_calb(_800R.Limits.elevation_device_id, ref c, ref cal1);
+            res = ximc.API.set_position_calb(_800R.Limits.elevation_device_id, ref c, ref cal);
 
             if (res != ximc.Result.ok)
             {

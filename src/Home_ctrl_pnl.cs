@@ -29,11 +29,9 @@ namespace _800R_Application
 
                 // get and set position for azimuth
                 ximc.get_position_calb_t azi_read_pos = default(ximc.get_position_calb_t);
-                // This calibration is also used to read the elevation position further down.
+                // This calibration is also used to read and write the elevation position further
+                // down, so positions read and positions written agree.
                 ximc.calibration_t calb = new ximc.calibration_t();
-                // Both positions are read and written through this calibration, and a second one
-                // with the same values is built for elevation. The two must stay equal, or
-                // positions read and positions written will disagree.
                 calb.MicrostepMode = 9;
                 calb.A = 1;
                 this.res = ximc.API.get_position_calb(_800R.Limits.azimuth_device_id, ref azi_read_pos, ref calb);
@@ -46,7 +44,7 @@ namespace _800R_Application
                 // offset, so the axis reads relative to its original origin. For example, an
                 // offset of 3 shifts both the encoder and step positions down by 6000.
                 azi_setpos.EncPosition = azi_read_pos.EncPosition - ((long)_800R.Limits.azimuth_last_offset * 2000);
-                azi_setpos.Position = (float)azi_read_pos.Position - ((float)_800R.Limits.azimuth_last_offset * 2000);
+                azi_setpos.Position = azi_read_pos.Position - (_800R.Limits.azimuth_last_offset * 2000);
                 this.res = ximc.API.set_position_calb(_800R.Limits.azimuth_device_id, ref azi_setpos, ref calb);
                 if (this.res != ximc.Result.ok)
                 {
@@ -80,11 +78,8 @@ namespace _800R_Application
                 // This is the same zero shift as for azimuth, with the elevation offset. An offset
                 // of -2 raises the positions by 4000.
                 ele_setpos.EncPosition = ele_read_pos.EncPosition - ((long)_800R.Limits.elevation_last_offset * 2000);
-                ele_setpos.Position = (float)ele_read_pos.Position - ((float)_800R.Limits.elevation_last_offset * 2000);
-                ximc.calibration_t calb3 = new ximc.calibration_t();
-                calb3.MicrostepMode = 9;
-                calb3.A = 1;
-                this.res = ximc.API.set_position_calb(_800R.Limits.elevation_device_id, ref ele_setpos, ref calb3);
+                ele_setpos.Position = ele_read_pos.Position - (_800R.Limits.elevation_last_offset * 2000);
+                this.res = ximc.API.set_position_calb(_800R.Limits.elevation_device_id, ref ele_setpos, ref calb);
                 if (this.res != ximc.Result.ok)
                 {
                     throw new Exception("Unable to set positional settings setting ");
@@ -367,12 +362,11 @@ namespace _800R_Application
                 String azi_stand_off;
                 if (azi_home_settings.HomeDelta.ToString().Contains("-"))
                 {
-                    string neg = "-";
                     // The sign is removed from the text and added back in front, so the division
                     // by 2000 works on the magnitude only. For example, -7000 is shown as "-3.5".
                     // The summary labels this result in degrees.
                     float new_value = float.Parse(azi_home_settings.HomeDelta.ToString().Trim(new char[] { '-' })) / 2000;
-                    azi_stand_off = neg + new_value;
+                    azi_stand_off = "-" + new_value;
                 }
                 else
                 {
@@ -383,9 +377,8 @@ namespace _800R_Application
                 String ele_stand_off;
                 if (ele_home_settings.HomeDelta.ToString().Contains("-"))
                 {
-                    string neg = "-";
                     float new_value = float.Parse(ele_home_settings.HomeDelta.ToString().Trim(new char[] { '-' })) / 2000;
-                    ele_stand_off = neg + new_value;
+                    ele_stand_off = "-" + new_value;
                 }
                 else
                 {

@@ -81,14 +81,14 @@ namespace _800R_Application._800R
                     {
                         // The offset is truncated toward zero to whole degrees, for example 12.7
                         // gives 12 and -3.9 gives -3.
-                        offset_holder = float.Parse(decimal.Truncate(decimal.Parse(commandtokens[3], CultureInfo.InvariantCulture)).ToString());
+                        offset_holder = (float)decimal.Truncate(decimal.Parse(commandtokens[3], CultureInfo.InvariantCulture));
 
                     }
                     else
                     {
                         // setting_value is static and is only overwritten by four-token commands.
                         // HOME takes it as HomeDelta only when HOME itself carries the value.
-                        setting_value = int.Parse(decimal.Truncate(decimal.Parse(commandtokens[3], CultureInfo.InvariantCulture)).ToString());
+                        setting_value = (int)decimal.Truncate(decimal.Parse(commandtokens[3], CultureInfo.InvariantCulture));
 
                     }
                     
@@ -99,7 +99,7 @@ namespace _800R_Application._800R
                     {
                         // This first parse only checks that the value is numeric; it throws on bad
                         // input and its result is replaced just below.
-                        target = int.Parse(decimal.Truncate(decimal.Parse(commandtokens[4], CultureInfo.InvariantCulture)).ToString());
+                        target = (int)decimal.Truncate(decimal.Parse(commandtokens[4], CultureInfo.InvariantCulture));
 
                         //ensures that the value is in the right format
                         System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
@@ -536,8 +536,8 @@ namespace _800R_Application._800R
                             // Setting the speed also resets acceleration and deceleration to 1500
                             // units, which reads back as 9000. Any acceleration set earlier is
                             // lost.
-                            move_settings_azimuth.Accel = System.Convert.ToUInt16(1500);
-                            move_settings_azimuth.Decel = System.Convert.ToUInt16(1500);
+                            move_settings_azimuth.Accel = 1500;
+                            move_settings_azimuth.Decel = 1500;
                             //sends the new speed settings
                             if (api.set_move_settings(Limits.azimuth_device_id, ref move_settings_azimuth) != ximc.Result.ok)
                             {
@@ -819,8 +819,8 @@ namespace _800R_Application._800R
 
                            
                             move_settings_elevation.Speed = System.Convert.ToUInt32(setting_value * 33);
-                            move_settings_elevation.Accel = System.Convert.ToUInt16(1500);
-                            move_settings_elevation.Decel = System.Convert.ToUInt16(1500);
+                            move_settings_elevation.Accel = 1500;
+                            move_settings_elevation.Decel = 1500;
 
                             //sends the new speed settings
                             if (api.set_move_settings(Limits.elevation_device_id, ref move_settings_elevation) != ximc.Result.ok)
