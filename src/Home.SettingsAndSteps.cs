@@ -327,10 +327,10 @@ namespace _800R_Application
                          ms = new ximc.move_settings_t();
 
                          // The controller speed is the entry times 33. For example, 10 becomes
-                         // 330, and line 336 divides by 33 to show 10 again.
+                         // 330, and the read-back below divides by 33 to show 10 again.
                          ms.Speed = ushort.Parse(btn_Elevelocity.Text) * (33u);
                          // Integer division stores entry / 6 with the remainder dropped. For
-                         // example, 100 sends 16, and line 337 shows 96 on read-back.
+                         // example, 100 sends 16, and the read-back below shows 96.
                          ms.Accel = ushort.Parse(btn_EleAcce.Text) / (6u);
                          ms.Decel = ushort.Parse(btnEleDece.Text) / (6u);
 
@@ -654,7 +654,7 @@ namespace _800R_Application
 
                 // Steps from 0 to 360 inclusive are accepted. Anything else only shows a warning
                 // and sends no command.
-                if ((float.Parse(ElevationStepSize.Text, NumberStyles.Float) <= 360 && float.Parse(ElevationStepSize.Text, NumberStyles.Float) >= 0))
+                if ((float.Parse(ElevationStepSize.Text, NumberStyles.Float) <= _800R.Limits.ele_Maxi_Step && float.Parse(ElevationStepSize.Text, NumberStyles.Float) >= 0))
                 {
 
                     // Status is read fresh on each click so the step is taken from where the axis
@@ -735,7 +735,7 @@ namespace _800R_Application
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 
 
-                if ((float.Parse(ElevationStepSize.Text, NumberStyles.Float) <= 360 && float.Parse(ElevationStepSize.Text, NumberStyles.Float) >= 0))
+                if ((float.Parse(ElevationStepSize.Text, NumberStyles.Float) <= _800R.Limits.ele_Maxi_Step && float.Parse(ElevationStepSize.Text, NumberStyles.Float) >= 0))
                 {
 
 
@@ -811,7 +811,7 @@ namespace _800R_Application
 
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 
-                if ((float.Parse(AzimuthStepSize.Text, NumberStyles.Float) <= 360 && float.Parse(AzimuthStepSize.Text, NumberStyles.Float) >= 0))
+                if ((float.Parse(AzimuthStepSize.Text, NumberStyles.Float) <= _800R.Limits.azi_Maxi_Step && float.Parse(AzimuthStepSize.Text, NumberStyles.Float) >= 0))
                 {
                     res = ximc.API.get_status(_800R.Limits.azimuth_device_id, ref status);
 
@@ -885,7 +885,7 @@ namespace _800R_Application
 
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 
-                if ((float.Parse(AzimuthStepSize.Text, NumberStyles.Float) <= 360 && float.Parse(AzimuthStepSize.Text, NumberStyles.Float) >= 0))
+                if ((float.Parse(AzimuthStepSize.Text, NumberStyles.Float) <= _800R.Limits.azi_Maxi_Step && float.Parse(AzimuthStepSize.Text, NumberStyles.Float) >= 0))
                 {
                     res = ximc.API.get_status(_800R.Limits.azimuth_device_id, ref status);
 
