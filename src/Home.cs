@@ -177,8 +177,8 @@ namespace _800R_Application
         private TextBox txt_azimuth_offset;
         private Label label23;
         private Label label26;
-        public bool csv_Write = true;
-        public bool csv_Write_Elevation = true;
+        public bool log_Write = true;
+        public bool log_Write_Elevation = true;
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
         /// <summary>
         /// Splash thread that shows the connecting dialog while controller() probes the devices; it
@@ -413,7 +413,7 @@ namespace _800R_Application
                     }
                 // Re-arms logging after a good read, so that during a run of failures only the
                 // first one is written to the log.
-                csv_Write = true;                                    
+                log_Write = true;                                    
             }
             catch(Exception ex)
             {
@@ -439,7 +439,7 @@ namespace _800R_Application
                 }
                 // The elevation block has a flag of its own, so a success on one axis doesn't
                 // re-arm logging for the other.
-                if (csv_Write)
+                if (log_Write)
                 {
                     using (StreamWriter tw = new StreamWriter(file_path, true))
                     {
@@ -448,7 +448,7 @@ namespace _800R_Application
                             + "TRACE(SERVICE PRESONNEL):" + ex.StackTrace.ToString() + "\n"
                             + "______________");
                     }
-                    csv_Write = false;
+                    log_Write = false;
                 }
             }
             try
@@ -468,7 +468,7 @@ namespace _800R_Application
                     {
                         Moving_Ele.BackColor = Color.Transparent;
                     }
-                csv_Write_Elevation = true;
+                log_Write_Elevation = true;
             }
             catch(Exception ex)
             {
@@ -496,7 +496,7 @@ namespace _800R_Application
                     errorCode_Elev.Text = ex.Message;
                     errorCode_Elev.AutoSize = true;
                 }
-                if(csv_Write_Elevation)
+                if(log_Write_Elevation)
                 {
                     using (StreamWriter tw = new StreamWriter(file_path, true))
                     {
@@ -505,7 +505,7 @@ namespace _800R_Application
                             + "TRACE(SERVICE PRESONNEL):" + ex.StackTrace.ToString() + "\n"
                             + "______________");
                     }
-                    csv_Write_Elevation = false;
+                    log_Write_Elevation = false;
                 }
             }
             // This is called even when both reads failed. In that case the position labels still
@@ -570,7 +570,7 @@ namespace _800R_Application
             catch (Exception ex)
             {
                 // Unlike the tick handlers, this catch logs on every failure, without the
-                // csv_Write throttle.
+                // log_Write throttle.
                 btnlogout.Click -= new EventHandler(btnlogout_Click);
                 btnlogout.Click += new EventHandler(btnlogout_Click);
                 errorImage.Visible = true;
